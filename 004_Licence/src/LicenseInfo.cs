@@ -5,8 +5,12 @@ using System.Security.Cryptography;
 
 namespace Licence
 {
-    public partial class LicenseInfo
+    public abstract partial class LicenseInfo
     {
+        public abstract string Encrypt();
+
+        public abstract void Decrypt(string encryptedText);
+
         public string ProductName { get; set; }
 
         public string ProductVersion { get; set; }
