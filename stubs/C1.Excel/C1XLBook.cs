@@ -206,7 +206,7 @@ namespace C1.Excel
             this.Name = name;
         }
 
-        public string Name { get; set; }
+        internal string Name { get; }
 
         public XLRowCollection Rows { get; } = new XLRowCollection();
 
@@ -243,7 +243,7 @@ namespace C1.Excel
     {
         public object Value { get; set; }
 
-        public XLStyle Style { get; set; }
+        internal XLStyle Style { get; set; }
 
         public void SetValue(object value, XLStyle style)
         {

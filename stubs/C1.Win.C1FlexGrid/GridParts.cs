@@ -76,8 +76,6 @@ namespace C1.Win.C1FlexGrid
         public int Row { get; }
 
         public int Col { get; }
-
-        public bool Cancel { get; set; }
     }
 
     /// <summary>
@@ -90,7 +88,7 @@ namespace C1.Win.C1FlexGrid
         public int r2;
         public int c2;
 
-        public CellRange(int r1, int c1, int r2, int c2)
+        internal CellRange(int r1, int c1, int r2, int c2)
         {
             this.r1 = r1;
             this.c1 = c1;
@@ -100,11 +98,11 @@ namespace C1.Win.C1FlexGrid
 
         public int TopRow => Math.Min(this.r1, this.r2);
 
-        public int BottomRow => Math.Max(this.r1, this.r2);
+        internal int BottomRow => Math.Max(this.r1, this.r2);
 
-        public int LeftCol => Math.Min(this.c1, this.c2);
+        internal int LeftCol => Math.Min(this.c1, this.c2);
 
-        public int RightCol => Math.Max(this.c1, this.c2);
+        internal int RightCol => Math.Max(this.c1, this.c2);
 
         public bool IsValid => this.r1 >= 0 && this.r2 >= 0 && this.c1 >= 0 && this.c2 >= 0;
 
@@ -121,13 +119,13 @@ namespace C1.Win.C1FlexGrid
             this.Name = name;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
 
-        public Color BackColor { get; set; }
+        internal Color BackColor { get; set; }
 
-        public Color ForeColor { get; set; }
+        internal Color ForeColor { get; set; }
 
-        public Font Font { get; set; }
+        internal Font Font { get; set; }
     }
 
     /// <summary>
@@ -333,7 +331,7 @@ namespace C1.Win.C1FlexGrid
     /// </summary>
     public class Column
     {
-        public string Name { get; set; }
+        public string Name { get; internal set; }
 
         /// <summary>Images by cell value; a cell whose value is a key shows the image.</summary>
         public IDictionary ImageMap { get; set; }

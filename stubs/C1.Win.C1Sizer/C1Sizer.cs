@@ -26,12 +26,12 @@ namespace C1.Win.C1Sizer
     public class Band
     {
         /// <summary>Size in percent of the sizer's whole width (columns) or height (rows), padding included.</summary>
-        public double Size { get; set; }
+        internal double Size { get; set; }
 
-        public bool IsSplitter { get; set; }
+        internal bool IsSplitter { get; set; }
 
         /// <summary>A fixed band keeps its pixels when the sizer is resized; the others share the rest.</summary>
-        public bool IsFixedSize { get; set; }
+        internal bool IsFixedSize { get; set; }
 
         internal int Pixels;
         internal int Start;
@@ -64,7 +64,7 @@ namespace C1.Win.C1Sizer
     {
         public Padding Thickness { get; set; }
 
-        public Color Color { get; set; } = SystemColors.ControlDark;
+        internal Color Color { get; set; } = SystemColors.ControlDark;
     }
 
     /// <summary>
