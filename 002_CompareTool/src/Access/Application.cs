@@ -120,13 +120,13 @@ namespace CompareTool.Access
                         {
                             // Released in finally, the window before the editor that owns it,
                             // whether or not Close threw.
-                            if (window != null) Marshal.FinalReleaseComObject(window);
-                            if (vbeApp != null) Marshal.FinalReleaseComObject(vbeApp);
+                            if (window != null && Marshal.IsComObject(window)) Marshal.FinalReleaseComObject(window);
+                            if (vbeApp != null && Marshal.IsComObject(vbeApp)) Marshal.FinalReleaseComObject(vbeApp);
                         }
 
                         // DoCmd is released before Quit. After this point, OpenForm, OpenReport,
                         // OpenModule and the Close methods cannot be used.
-                        if (_doCmd != null) Marshal.FinalReleaseComObject(_doCmd);
+                        if (_doCmd != null && Marshal.IsComObject(_doCmd)) Marshal.FinalReleaseComObject(_doCmd);
                         try
                         {
                             // Quit saves everything. Any failure is ignored so that the final
@@ -137,7 +137,7 @@ namespace CompareTool.Access
                         { }
                         finally
                         {
-                            Marshal.FinalReleaseComObject(PiaApplication);
+                            if (Marshal.IsComObject(PiaApplication)) Marshal.FinalReleaseComObject(PiaApplication);
                             // Clearing the field means the finalizer or a second Dispose call
                             // skips the teardown.
                             PiaApplication = null;
@@ -298,7 +298,7 @@ namespace CompareTool.Access
                 {
                     // ReleaseComObject drops one reference to the collection, which is fetched
                     // anew on each call.
-                    Marshal.ReleaseComObject(modules);
+                    if (Marshal.IsComObject(modules)) Marshal.ReleaseComObject(modules);
                     modules = null;
                 }
             }

@@ -66,14 +66,14 @@ namespace CompareTool.Cache
         public FileCache(AccessFile accessFile, int cacheFileNo)
         {
             AccessFile = accessFile;
-            // Lowercased to match the dictionary key. FileInfo then reads attributes through the
-            // lowercased path.
+            // Lowercased to match the dictionary key. FileInfo reads attributes through the path
+            // as given, for a case-sensitive file system.
             OriginalFileName = accessFile.OriginalFileName.ToLower();
             Target = accessFile.Target;
             CacheFileNo = cacheFileNo;
             IsMaxModules_At_InValidLicense = accessFile.IsMaxModules_At_InValidLicense;
 
-            FileInfo fi = new FileInfo(OriginalFileName);
+            FileInfo fi = new FileInfo(accessFile.OriginalFileName);
             CreatedDateTime = fi.CreationTime;
             UpdatedDateTime = fi.LastWriteTime;
             // The same int cast is used in CheckAttributes, so stored and current sizes are

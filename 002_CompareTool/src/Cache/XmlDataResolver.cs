@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Security;
+using System.Xml;
 using CompareTool.Classes;
 using CompareTool.Exceptions;
 using Microsoft.Vbe.Interop;
@@ -108,7 +109,9 @@ namespace CompareTool.Cache
                 }
             }
 
-            return retType;
+            // Mono writes primitive values under XML Schema names (xs:short), which only the
+            // serializer's own resolver knows.
+            return retType ?? knownTypeResolver.ResolveName(typeName, typeNamespace, declaredType, null);
         }
 
         /// <summary>

@@ -14,9 +14,9 @@ namespace CompareTool.Classes {
 		public string LicenseTypeName {
 			get {
 				switch (LicenseType) {
-				case LicenseInfoV3.LicenseTypeEnum.TrialPro:
+				case LicenseInfoV3.LicenseTypeEnum.Trial:
 					return "試用版";
-				case LicenseInfoV3.LicenseTypeEnum.Light:
+				case LicenseInfoV3.LicenseTypeEnum.Lite:
 					return "ライト";
 				case LicenseInfoV3.LicenseTypeEnum.Pro:
 					return "プロ";
@@ -63,20 +63,20 @@ namespace CompareTool.Classes {
 		}
 		public int GetAccessFileMaxSize() {
 			return GetValidateLicenseType() is LicenseInfoV3.LicenseTypeEnum.Pro
-												or LicenseInfoV3.LicenseTypeEnum.TrialPro
+												or LicenseInfoV3.LicenseTypeEnum.Trial
 								 ? 50
 								 : 20;
 		}
 		public int GetMaxObjectCount() {
 			return GetValidateLicenseType() is LicenseInfoV3.LicenseTypeEnum.Pro
-												or LicenseInfoV3.LicenseTypeEnum.TrialPro
+												or LicenseInfoV3.LicenseTypeEnum.Trial
 								 ? int.MaxValue
 								 : 20;
 		}
 		public bool IsSelectableComparisonTarget => GetValidateLicenseType() is not LicenseInfoV3.LicenseTypeEnum.Free;
 		public int? MakeExcelMaxRowsCount => GetValidateLicenseType() switch {
 			LicenseInfoV3.LicenseTypeEnum.Free => 0,
-			LicenseInfoV3.LicenseTypeEnum.TrialPro => 500,
+			LicenseInfoV3.LicenseTypeEnum.Trial => 500,
 			_ => null,
 		};
 

@@ -153,7 +153,7 @@ public class AccessFile : IDisposable
             if (license.GetMaxObjectCount() < int.MaxValue && formNames.Count + reportNames.Count + moduleNames.Count >= license.GetMaxObjectCount())
             {
                 // 限度個数に達している場合は、例外
-                throw new OverMaxObjectCountException(fileNo);
+                throw new OverMaxObjectCountException(fileNo, OriginalFileName);
             }
 
             // フォーム解析
@@ -202,9 +202,9 @@ public class AccessFile : IDisposable
                             // The COM wrappers are released here on every path, including the
                             // OutOfMemory mappings above.
                             if (form != null)
-                                Marshal.ReleaseComObject(form);
+                                if (Marshal.IsComObject(form)) Marshal.ReleaseComObject(form);
                             if (module != null)
-                                Marshal.ReleaseComObject(module);
+                                if (Marshal.IsComObject(module)) Marshal.ReleaseComObject(module);
                         }
                         return (formDesign, formModule);
                     },
@@ -258,9 +258,9 @@ public class AccessFile : IDisposable
                         finally
                         {
                             if (report != null)
-                                Marshal.ReleaseComObject(report);
+                                if (Marshal.IsComObject(report)) Marshal.ReleaseComObject(report);
                             if (module != null)
-                                Marshal.ReleaseComObject(module);
+                                if (Marshal.IsComObject(module)) Marshal.ReleaseComObject(module);
                         }
                         return (reportDesign, reportModule);
                     },
@@ -317,7 +317,7 @@ public class AccessFile : IDisposable
             }
             if (proj != null)
             {
-                Marshal.ReleaseComObject(proj);
+                if (Marshal.IsComObject(proj)) Marshal.ReleaseComObject(proj);
                 proj = null;
             }
         }
@@ -568,7 +568,7 @@ public class AccessFile : IDisposable
                     {
                         if (module != null)
                         {
-                            Marshal.ReleaseComObject(module);
+                            if (Marshal.IsComObject(module)) Marshal.ReleaseComObject(module);
                             module = null;
                         }
                         // 進捗状態を加算

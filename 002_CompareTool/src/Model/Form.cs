@@ -50,7 +50,7 @@ namespace CompareTool.Model
                     // The finally block then releases only the control whose read threw.
                     control = (Access.Control)controls[index];
                     Controls.Add(new Control(control, Reflect));
-                    _ = Marshal.ReleaseComObject(control);
+                    if (Marshal.IsComObject(control)) Marshal.ReleaseComObject(control);
                     control = null;
                     token.ThrowIfCancellationRequested();
                 }
@@ -59,12 +59,12 @@ namespace CompareTool.Model
             {
                 if (control is { })
                 {
-                    _ = Marshal.ReleaseComObject(control);
+                    if (Marshal.IsComObject(control)) Marshal.ReleaseComObject(control);
                     control = null;
                 }
                 // The Controls collection is released even on cancellation or error, so Access is
                 // not left holding COM references.
-                _ = Marshal.ReleaseComObject(controls);
+                if (Marshal.IsComObject(controls)) Marshal.ReleaseComObject(controls);
                 controls = null;
             }
         }
@@ -128,7 +128,7 @@ namespace CompareTool.Model
             {
                 if (section is { })
                 {
-                    Marshal.ReleaseComObject(section);
+                    if (Marshal.IsComObject(section)) Marshal.ReleaseComObject(section);
                     section = null;
                 }
             }

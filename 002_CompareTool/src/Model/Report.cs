@@ -85,7 +85,7 @@ namespace CompareTool.Model
                 {
                     if (groupLevel is { })
                     {
-                        _ = Marshal.ReleaseComObject(groupLevel);
+                        if (Marshal.IsComObject(groupLevel)) Marshal.ReleaseComObject(groupLevel);
                         groupLevel = null;
                     }
                 }
@@ -108,7 +108,7 @@ namespace CompareTool.Model
             {
                 if (section is { })
                 {
-                    _ = Marshal.ReleaseComObject(section);
+                    if (Marshal.IsComObject(section)) Marshal.ReleaseComObject(section);
                     section = null;
                 }
             }

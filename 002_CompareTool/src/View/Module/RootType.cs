@@ -26,7 +26,7 @@ namespace CompareTool.View.Module
             // Equals.
             this.DiffType = this.Modules.TrueForAll(m => m.DiffType == DiffCommon.DiffTypeEnum.Equals)
                 ? DiffCommon.DiffTypeEnum.Equals
-                : DiffCommon.DiffTypeEnum.Different;
+                : DiffCommon.DiffTypeEnum.NotEquals;
         }
     }
 }
