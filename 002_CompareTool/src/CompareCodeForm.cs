@@ -4,7 +4,7 @@ namespace CompareTool
     using System.Windows.Forms;
     using CompareTool.Classes;
     using CompareTool.Diff;
-    using CompareTool.Diff.DiffCommon;
+    using static CompareTool.Diff.DiffCommon;
 
     /// <summary>
     /// VBA比較結果フォーム
@@ -124,7 +124,7 @@ namespace CompareTool
         private void CompareCodeForm_Load(object sender, EventArgs e)
         {
             // 画面サイズを復元する。
-            this.LoadWindowSize(Properties.Settings.Default.CompareCodeFormSize, resetTopSecond: true);
+            this.LoadWindowSize(Properties.Settings.Default.CompareCodeFormSize, true);
         }
     }
 }

@@ -20,6 +20,8 @@ using CompareTool.Properties;
 using CompareTool.View;
 using CompareTool.View.Property;
 using Microsoft.Vbe.Interop;
+using Form = System.Windows.Forms.Form;
+using Section = CompareTool.View.Property.Section;
 
 #pragma warning disable SPELL
 

@@ -301,7 +301,7 @@ namespace C1.Win.C1Sizer
 
         /// <summary>
         /// The cells that bounds cover (X, Y: first column and row; Width, Height: spans): each band whose
-        /// middle lies inside them, or else the band nearest their centre.
+        /// middle lies inside them, else each band they overlap, or else the band nearest their centre.
         /// </summary>
         private Rectangle SpanOf(Rectangle bounds)
         {
@@ -315,6 +315,11 @@ namespace C1.Win.C1Sizer
         {
             var middles = bands.Select(b => b.Start + (b.Length / 2)).ToList();
             var inside = Enumerable.Range(0, bands.Count).Where(i => middles[i] >= from && middles[i] < to).ToList();
+            if (inside.Count == 0)
+            {
+                inside = Enumerable.Range(0, bands.Count).Where(i => bands[i].Start < to && bands[i].Start + bands[i].Length > from).ToList();
+            }
+
             if (inside.Count > 0)
             {
                 return (inside.First(), inside.Last() - inside.First() + 1);
