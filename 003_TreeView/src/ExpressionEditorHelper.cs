@@ -504,10 +504,11 @@ internal class ColumnExpressionManager : IDisposable
     private object Evaluate(C1TreeNode node, string columnName)
     {
         ExpressionEditorProxy editor = GetEditorAt(node.Level);
-        // Evaluation runs only when the item context actually changed. Setting the same context
-        // object again returns false and yields null rather than a fresh result.
-        if (editor != null && editor.TrySetItemContext(node.GetValue()))
+        // The editor's item context is set to the node's item (unless it is already), then the
+        // column's expression is evaluated against it.
+        if (editor != null)
         {
+            editor.TrySetItemContext(node.GetValue());
             return editor.Evaluate(columnName);
         }
         return null;

@@ -33,6 +33,7 @@ namespace C1.Win.TreeView
 
         [C1Category("Appearance"), C1Description("C1CheckList.CheckImageList", "Gets the images of the check boxes.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [Editor(typeof(Design.CheckListCheckImageListEditor), typeof(UITypeEditor))]
         public ImageList CheckImageList
         {
             get { return TreeView.CheckImageList; }

@@ -56,6 +56,7 @@ namespace C1.Win.TreeView
         /// </summary>
         [C1Category("Data"), C1Description("C1TreeColumn.DisplayFieldName", "Gets or sets the names of the fields shown in the column, per node level.")]
         [DefaultValue("")]
+        [Editor(typeof(Design.DisplayFieldNameEditor), typeof(UITypeEditor))]
         public string DisplayFieldName
         {
             get { return _displayMemberPath.GetPathString(); }

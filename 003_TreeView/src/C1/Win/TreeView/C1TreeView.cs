@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.TreeView.Localization;
@@ -13,6 +14,7 @@ namespace C1.Win.TreeView
     /// A tree of nodes shown in columns, with check boxes, a header check box, selection, in-cell
     /// editing and data binding. It paints rows, expand buttons, check boxes and column headers.
     /// </summary>
+    [Designer(typeof(Design.C1TreeViewDesigner))]
     public class C1TreeView : ScrollableControl, ISupportInitialize
     {
         private const int Indent = 16;
@@ -67,6 +69,7 @@ namespace C1.Win.TreeView
 
         [C1Category("Behavior"), C1Description("C1TreeView.Columns", "Gets the collection of columns.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [Editor(typeof(Design.ColumnCollectionEditor), typeof(UITypeEditor))]
         public C1TreeColumnCollection Columns { get; }
 
         [C1Category("Appearance"), C1Description("C1TreeView.Styles", "Gets the styles of the tree.")]
@@ -82,6 +85,7 @@ namespace C1.Win.TreeView
         /// </summary>
         [C1Category("Appearance"), C1Description("C1TreeView.CheckImageList", "Gets the images of the check boxes.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [Editor(typeof(Design.CheckImageListEditor), typeof(UITypeEditor))]
         public ImageList CheckImageList { get; }
 
         /// <summary>
