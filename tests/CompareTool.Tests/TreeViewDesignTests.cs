@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
@@ -165,10 +164,8 @@ namespace CompareTool.Tests
         {
             var host = new Host();
             var tree = host.Create<C1TreeView>();
-            var table = new DataTable();
-            table.Columns.Add("Name");
-            table.Columns.Add("Title");
-            tree.BindingInfo.DataSource = table;
+            tree.BindingInfo.DataMember = "\\Lines";
+            tree.BindingInfo.DataSource = new List<Order>();
             var column = tree.Columns.Add("Col");
             column.DisplayFieldName = "Name";
             host.Dialog = f =>
@@ -177,10 +174,11 @@ namespace CompareTool.Tests
                 var leaf = inner.Nodes[0].Nodes[0];
                 Assert.True(inner.BeginEdit(leaf, 0));
                 var combo = inner.Controls.OfType<ComboBox>().Single();
-                Assert.Equal(new object[] { "Name", "Title", C1TreeView.ToStringPlaceHolder, "" }, combo.Items.Cast<DictionaryEntry>().Select(d => d.Key));
+                // The second level lists the members of the items of the first level's Lines.
+                Assert.Equal(new object[] { "Name", "Qty", "Price", "Lines", C1TreeView.ToStringPlaceHolder, "" }, combo.Items.Cast<DictionaryEntry>().Select(d => d.Key));
                 combo.SelectedIndex = 1;
                 inner.EndEdit(false);
-                Assert.Equal("Name\\Title", ((DisplayFieldNameForm)f).GetDisplayFieldName());
+                Assert.Equal("Name\\Qty", ((DisplayFieldNameForm)f).GetDisplayFieldName());
 
                 // The Up button of the second level swaps it with the first.
                 var presenter = inner.Columns[1].CustomContentPresenter;
@@ -195,7 +193,7 @@ namespace CompareTool.Tests
                 return DialogResult.OK;
             };
             Assert.Equal("Name", host.Edit(column, "DisplayFieldName", tree));
-            Assert.Equal("Title\\Name", column.DisplayFieldName);
+            Assert.Equal("Qty\\Name", column.DisplayFieldName);
             Assert.Equal(new[] { "Edit DisplayFieldName of Col: committed" }, host.Transactions);
         }
 

@@ -260,14 +260,7 @@ namespace C1.Win.TreeView
         public object DataSource
         {
             get { return _dataSource; }
-            set
-            {
-                if (_dataSource != value)
-                {
-                    _dataSource = value;
-                    OnPropertyChanged(nameof(DataSource));
-                }
-            }
+            set { SetField(ref _dataSource, value, nameof(DataSource)); }
         }
 
         /// <summary>
@@ -299,28 +292,14 @@ namespace C1.Win.TreeView
         public string KeyField
         {
             get { return _keyField; }
-            set
-            {
-                if (_keyField != value)
-                {
-                    _keyField = value;
-                    OnPropertyChanged(nameof(KeyField));
-                }
-            }
+            set { SetField(ref _keyField, value, nameof(KeyField)); }
         }
 
         [C1Category("Data"), DefaultValue(null)]
         public string ParentKeyField
         {
             get { return _parentKeyField; }
-            set
-            {
-                if (_parentKeyField != value)
-                {
-                    _parentKeyField = value;
-                    OnPropertyChanged(nameof(ParentKeyField));
-                }
-            }
+            set { SetField(ref _parentKeyField, value, nameof(ParentKeyField)); }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -328,6 +307,15 @@ namespace C1.Win.TreeView
         private void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private void SetField<T>(ref T field, T value, string propertyName)
+        {
+            if (!Equals(field, value))
+            {
+                field = value;
+                OnPropertyChanged(propertyName);
+            }
         }
 
         private void SetPath(PropertyPath path, string value, string propertyName)

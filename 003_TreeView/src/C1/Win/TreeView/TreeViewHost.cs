@@ -142,7 +142,7 @@ namespace C1.Win.TreeView
         internal void SyncSelections()
         {
             _selection = AllNodes(Owner.Nodes).Where(n => n.Selected).ToList();
-            Owner.Relayout();
+            Owner.Invalidate();
         }
 
         internal static IEnumerable<C1TreeNode> AllNodes(C1TreeNodeCollection nodes)

@@ -206,16 +206,16 @@ namespace C1.Win.TreeView.Design
                     Type genericType = type.GetGenericArguments()[0];
                     if (level > 0)
                     {
-                        for (int i = 1; i < level; i++)
+                        for (int i = 1; i <= level; i++)
                         {
                             string currMember = GetValueByLevel(_ownerTree.BindingInfo.DataMember, i);
                             if (currMember != member)
                             {
-                                genericType = genericType.GetProperty(currMember).GetType();
+                                genericType = genericType.GetProperty(currMember).PropertyType.GetGenericArguments()[0];
                             }
                             else
                             {
-                                PropertyInfo[] pInfo = genericType.GetProperty(member).GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
+                                PropertyInfo[] pInfo = genericType.GetProperty(member).PropertyType.GetGenericArguments()[0].GetProperties(BindingFlags.Public | BindingFlags.Instance);
                                 foreach (PropertyInfo info in pInfo)
                                 {
                                     items.Add(info.Name, info.Name);
