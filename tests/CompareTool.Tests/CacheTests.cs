@@ -7,6 +7,7 @@ using Xunit;
 
 namespace CompareTool.Tests
 {
+    [Collection("Forms")]
     public class CacheTests
     {
         [Fact]

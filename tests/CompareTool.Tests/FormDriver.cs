@@ -76,11 +76,12 @@ namespace CompareTool.Tests
             var seen = new List<T>();
             Exception error = null;
             using var timer = new Timer { Interval = 100 };
+            var appeared = new List<Form>();
             timer.Tick += (s, e) =>
             {
-                foreach (var modal in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Visible).ToList())
+                // A window is taken on the tick after the one that saw it appear, once its Shown event has run.
+                foreach (var modal in appeared)
                 {
-                    before.Add(modal);
                     try
                     {
                         seen.Add(onShown(modal));
@@ -95,6 +96,8 @@ namespace CompareTool.Tests
                         modal.Close();
                     }
                 }
+                appeared = Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Visible).ToList();
+                before.AddRange(appeared);
             };
             timer.Start();
             open();

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -17,6 +18,31 @@ namespace CompareTool.Components
         public FileSelectionControl()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// 選択されたファイル名
+        /// </summary>
+        public string FileName
+        {
+            get { return this.c1TextBox1.Text; }
+            set { this.c1TextBox1.Text = value; }
+        }
+
+        private void c1Button1_Click(object sender, EventArgs e)
+        {
+            using (var fileDialog = new OpenFileDialog()
+            {
+                CheckFileExists = true,
+                FileName = this.FileName,
+                Filter = "Accessファイル(*.accdb;*.mdb)|*.accdb;*.mdb",
+            })
+            {
+                if (fileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.FileName = fileDialog.FileName;
+                }
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -61,6 +87,7 @@ namespace CompareTool.Components
             this.c1Button1.Text = "...";
             this.c1Button1.UseVisualStyleBackColor = true;
             this.c1Button1.UseVisualStyleForeColor = true;
+            this.c1Button1.Click += new System.EventHandler(this.c1Button1_Click);
             // 
             // splitContainer1
             // 

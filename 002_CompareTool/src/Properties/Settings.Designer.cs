@@ -27,6 +27,7 @@ namespace CompareTool.Properties {
         [UserScopedSetting, DefaultSettingValue("")] public string PropertyCSVFileName { get => (string)this["PropertyCSVFileName"]; set => this["PropertyCSVFileName"] = value; }
         [UserScopedSetting, DefaultSettingValue("")] public string ModuleExcelFileName { get => (string)this["ModuleExcelFileName"]; set => this["ModuleExcelFileName"] = value; }
         [UserScopedSetting, DefaultSettingValue("")] public string ModuleCSVFileName { get => (string)this["ModuleCSVFileName"]; set => this["ModuleCSVFileName"] = value; }
+        [UserScopedSetting, DefaultSettingValue("")] public string CustomTargetPreset { get => (string)this["CustomTargetPreset"]; set => this["CustomTargetPreset"] = value; }
         [UserScopedSetting, DefaultSettingValue("")] public string ModuleTextPath { get => (string)this["ModuleTextPath"]; set => this["ModuleTextPath"] = value; }
     }
 }
