@@ -72,6 +72,7 @@ namespace CompareTool
 			this.MainTable.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 50F));
 			this.MainTable.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 50F));
 			this.MainTable.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.MainTable.Size = new System.Drawing.Size(868, 345);
 			this.MainTable.TabIndex = 0;
 			// 
 			// LicenseTypeLabel

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace CompareTool.Properties {
 
     /// <summary>
-    /// The user settings of the program, with their defaults (App.config); Save() keeps them per user.
+    /// The user settings of the program, with their defaults; Save() keeps them per user.
     /// </summary>
     internal sealed partial class Settings : ApplicationSettingsBase {
 
