@@ -222,6 +222,9 @@ namespace CompareTool
 			var fileCache = await this.cache.GetCachedAccessFileAsync(fileName, false, target);
 			if (fileCache != null)
 			{
+				// キャッシュの解析結果にも現在のライセンスのオブジェクト数の上限を適用する(フォーム・レポートは解析対象の多い方で数える)
+				var cached = fileCache.AccessFile;
+				cached.CheckMaxObjectCount(fileNo, Math.Max(cached.Forms.Count, cached.FormModules.Count) + Math.Max(cached.Reports.Count, cached.ReportModules.Count) + cached.StandardModules.Count + cached.ClassModules.Count);
 				progress.Report(new ReportProgressValue(fileNo, "キャッシュから読み込みました。"));
 				return fileCache.AccessFile;
 			}

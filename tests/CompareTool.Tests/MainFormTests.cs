@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using CompareTool.Classes;
@@ -106,6 +107,29 @@ namespace CompareTool.Tests
 
             Assert.All(first, status => Assert.EndsWith("Accessファイルクローズ中...", status));
             Assert.Equal(new[] { "ファイル1: キャッシュから読み込みました。", "ファイル2: キャッシュから読み込みました。" }, second);
+        }
+
+        [Fact]
+        public void ACachedFileAtTheFreeLicencesObjectLimitIsRefused()
+        {
+            // 19 modules pass the analysis; the cached entry is given a 20th, as a licence with a higher limit would have left it.
+            var path = Path.Combine(Path.GetTempPath(), "CompareToolTests_cached20.accdb");
+            File.WriteAllText(path, "<AccessDatabase>" + string.Concat(Enumerable.Range(0, 19).Select(i => $"<Module Name='m{i}' Type='Standard'/>")) + "</AccessDatabase>");
+            Task.Run(async () =>
+            {
+                var file = await AccessSamples.AnalyzeAsync(path);
+                file.StandardModules.Add(file.StandardModules[0]);
+                var cache = new Cache.Cache(Cache.Cache.ComparisonTypeEnum.SizeAndDate);
+                await cache.LoadAsync();
+                cache.Add(file);
+                await cache.SaveAsync();
+            }).Wait();
+            using var form = FormDriver.Show(new CompareForm());
+
+            var message = Compare(form, path, AccessSamples.PathOf(2), FormDriver.MessageOf).Single();
+
+            Assert.StartsWith("エラー: オブジェクト数が制限値を超えました。", message);
+            Assert.Contains("ファイル1: " + path, message);
         }
 
         [Fact]

@@ -133,7 +133,6 @@ public class AccessFile : IDisposable
         Reflect reflectReport = new();
 
         Target = target;
-        var license = DiManager.GetRequiredService<License>();
 
         using Access.Application app = new();
         progress.Report(new ReportProgressValue(fileNo, "Accessファイルオープン中..."));
@@ -147,14 +146,7 @@ public class AccessFile : IDisposable
             progress.Report(new ReportProgressValue(fileNo, "Accessファイル解析中..."));
             var (formNames, reportNames, moduleNames) = await GetAllObjectNames(fileNo, progress, proj);
             bool isMaxModules_At_InValidLicense = false;
-            // A limit of int.MaxValue means no limit. Otherwise the total of forms, reports and
-            // modules must stay below the limit. With a limit of 100, 40 forms plus 30 reports
-            // plus 30 modules gives 100, which already throws.
-            if (license.GetMaxObjectCount() < int.MaxValue && formNames.Count + reportNames.Count + moduleNames.Count >= license.GetMaxObjectCount())
-            {
-                // 限度個数に達している場合は、例外
-                throw new OverMaxObjectCountException(fileNo, OriginalFileName);
-            }
+            CheckMaxObjectCount(fileNo, formNames.Count + reportNames.Count + moduleNames.Count);
 
             // フォーム解析
             if (Target.FormDesign || Target.FormVBA)
@@ -320,6 +312,21 @@ public class AccessFile : IDisposable
                 if (Marshal.IsComObject(proj)) Marshal.ReleaseComObject(proj);
                 proj = null;
             }
+        }
+    }
+
+    /// <summary>
+    /// A limit of int.MaxValue means no limit. Otherwise the total of forms, reports and
+    /// modules must stay below the limit. With a limit of 100, 40 forms plus 30 reports
+    /// plus 30 modules gives 100, which already throws.
+    /// </summary>
+    public void CheckMaxObjectCount(int fileNo, int objectCount)
+    {
+        var license = DiManager.GetRequiredService<License>();
+        if (license.GetMaxObjectCount() < int.MaxValue && objectCount >= license.GetMaxObjectCount())
+        {
+            // 限度個数に達している場合は、例外
+            throw new OverMaxObjectCountException(fileNo, OriginalFileName);
         }
     }
 
