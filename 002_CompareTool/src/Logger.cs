@@ -62,6 +62,11 @@ namespace CompareTool
         private readonly CancellationTokenSource logQueueCancellationTokenSource = new CancellationTokenSource();
 
         /// <summary>
+        /// ログファイル書き出しのロック（Flushとバックグラウンド処理が同時にファイルを開かないようにする）
+        /// </summary>
+        private readonly object logFileLock = new object();
+
+        /// <summary>
         /// trueなら破棄済み
         /// </summary>
         private bool _disposedValue;
@@ -139,6 +144,8 @@ namespace CompareTool
             StreamWriter? logWriter = null;
             StreamWriter? csvWriter = null;
 
+            // A pass under way finishes its batch before the file is opened here.
+            lock (this.logFileLock)
             try
             {
                 // キューに残っている分を書き出す
@@ -186,6 +193,7 @@ namespace CompareTool
                 StreamWriter? logWriter = null;
                 StreamWriter? csvWriter = null;
 
+                lock (this.logFileLock)
                 try
                 {
                     // Each pass writes at most 20 lines per opening of the file. With the 500 ms

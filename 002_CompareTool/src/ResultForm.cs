@@ -1214,7 +1214,7 @@ namespace CompareTool
             // VBAId is a decimal column, so the unboxing cast must be to decimal. The id links the
             // grid row to its DiffCode in VBACodes.
             var vbaId = (decimal)this.VBAGrid[e.Row, "VBAId"];
-            var form = new CompareCodeForm();
+            using var form = new CompareCodeForm();
             form.SetCode(this.VBACodes[vbaId]);
             form.ShowDialog();
         }
@@ -2005,8 +2005,10 @@ namespace CompareTool
                 // プロシージャ、プロパティ保存
                 foreach (var proc in module.Procedures)
                 {
-                    // File.WriteAllLines replaces any existing file of the same name.
-                    File.WriteAllLines(Path.Combine(modulePath, $"{proc.Name}.txt"), proc.Lines);
+                    // A property's Get, Let and Set share one name, so their file names also carry
+                    // the kind, e.g. "Value(Getプロパティ).txt".
+                    var fileName = proc.ProcType == vbext_ProcKind.vbext_pk_Proc ? proc.Name : $"{proc.Name}({this.ProcTypeNames[proc.ProcType]})";
+                    File.WriteAllLines(Path.Combine(modulePath, $"{fileName}.txt"), proc.Lines);
                 }
             }
         }

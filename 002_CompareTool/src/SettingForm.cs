@@ -180,7 +180,7 @@ namespace CompareTool
 
 		private void SelectNotifySoundFileButton_Click( object sender, EventArgs e )
 		{
-			OpenFileDialog fileDialog = new OpenFileDialog()
+			using OpenFileDialog fileDialog = new OpenFileDialog()
 			{
 				CheckFileExists = true,
 				FileName = this.NotifySoundFileNameTextBox.Text,

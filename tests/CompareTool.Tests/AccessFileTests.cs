@@ -1,7 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using CompareTool.Exceptions;
+using CompareTool.Model;
+using CompareTool.Progress;
 using Microsoft.Vbe.Interop;
 using Xunit;
 
@@ -47,6 +52,40 @@ namespace CompareTool.Tests
             var e = await Assert.ThrowsAsync<OverMaxObjectCountException>(() => AccessSamples.AnalyzeAsync(path));
             Assert.Equal(0, e.FileNo);
             File.Delete(path);
+        }
+
+        [Fact]
+        public void APasswordProtectedFormIsSkippedAndTheOthersAreAnalysed()
+        {
+            using var file = new AccessFile(AccessSamples.PathOf(1));
+
+            // Application.OpenForm throws SecurityException for a protected form (Access error 13193), in both passes.
+            var analysed = file.AnalyzeObject(0, ["frmLocked", "frmCustomer"], ReportProgressValue.ReportTargetTypeEnum.Form, () => { },
+                name => name == "frmLocked" ? throw new SecurityException(0, "", name) : true, name => { }, name => name, new Progress<ReportProgressValue>(), CancellationToken.None);
+
+            Assert.Equal(new[] { "frmCustomer" }, analysed);
+        }
+
+        public class LateBoundProperty
+        {
+            public string Name { get; set; }
+            public object Value { get; set; }
+        }
+
+        public class LateBoundObject
+        {
+            public List<LateBoundProperty> Properties { get; } = [];
+        }
+
+        [Fact]
+        public void ALateBoundObjectsPropertiesAreReadWithTheirNullValues()
+        {
+            _ = AccessSamples.PathOf(1); // the program's services, as Program.Main configures them
+            var comObject = new LateBoundObject { Properties = { new() { Name = "Tag" }, new() { Name = "Caption", Value = "Customer" } } };
+
+            var properties = new Access.Reflect().GetProperties(comObject, typeof(object).Assembly.GetType("System.__ComObject"));
+
+            Assert.Equal(new[] { ("Tag", null), ("Caption", (object)"Customer") }, properties.Select(p => (p.Name, p.Value)));
         }
 
         [Fact]

@@ -31,6 +31,10 @@ namespace CompareTool.Tests
             var txtName = cached.Forms.Single(f => f.Name == "frmCustomer").DetailSection.Controls.Single(c => c.Name == "txtName");
             Assert.Equal((short)2835, txtName.GetProperty("Width").Value);
             Assert.Equal(new[] { "Trace", "Twice" }, cached.StandardModules.Single().Procedures.Select(p => p.Name).OrderBy(n => n));
+
+            // A narrower request is served trimmed, and a later full one gets every object type again.
+            Assert.Empty((await restarted.GetCachedAccessFileAsync(path, false, new Target.Target(true, false, false, false, false, false))).AccessFile.StandardModules);
+            Assert.Single((await restarted.GetCachedAccessFileAsync(path, false, target)).AccessFile.StandardModules);
             File.Delete(path);
         }
     }

@@ -124,6 +124,9 @@ namespace CompareTool.Tests
                 Assert.Equal("    Me.Caption = \"Customers\"", File.ReadAllLines(Path.Combine(folder, "2_Sales2.accdb", "Forms", "frmCustomer", "Form_Load.txt"))[1]);
                 Assert.True(File.Exists(Path.Combine(folder, "1_Sales1.accdb", "StandardModules", "modUtil", "_(宣言部).txt")));
                 Assert.False(File.Exists(Path.Combine(folder, "1_Sales1.accdb", "StandardModules", "modUtil", "Half.txt")));
+                // A property's Get and Let share a name and keep a file each.
+                Assert.Contains("Public Property Let Value(v As Long)", File.ReadAllLines(Path.Combine(folder, "1_Sales1.accdb", "ClassModules", "clsCounter", "Value(Letプロパティ).txt")));
+                Assert.Contains("Public Property Get Value() As Long", File.ReadAllLines(Path.Combine(folder, "1_Sales1.accdb", "ClassModules", "clsCounter", "Value(Getプロパティ).txt")));
             }
             finally
             {

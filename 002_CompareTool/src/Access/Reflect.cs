@@ -526,12 +526,12 @@ namespace CompareTool.Access
 					dynamic value = null;
 					try
 					{
-						// Reading Value first for its type means a null value throws here. The
-						// catch then logs it and rethrows, so a null value is never stored.
-						var valueType = prop.Value.GetType();
+						// A null value has no type and is stored as null. A COM value is stored
+						// as an empty COM property, so nothing keeps the wrapper released below.
+						var valueType = prop.Value?.GetType();
 						value = prop.Value;
 
-						results.Add(new PropertySet(prop.Name, value, valueType));
+						results.Add(new PropertySet(prop.Name, value, valueType, value != null && Marshal.IsComObject(value)));
 						continue;
 
 					}
@@ -546,9 +546,8 @@ namespace CompareTool.Access
 					}
 					finally
 					{
-						// The RCW is released only after the value has been stored in a
-						// PropertySet. Any later use of that stored value goes through a released
-						// wrapper.
+						// The RCW is released after the PropertySet was made; a COM value was
+						// not stored in it.
 						if (value != null && Marshal.IsComObject(value))
 						{
 							Marshal.ReleaseComObject(value);

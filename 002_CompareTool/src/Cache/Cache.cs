@@ -164,7 +164,9 @@ namespace CompareTool.Cache
             //今回の対象以外を削除
             fileCache.TrimTarget(target);
             // The trim changes the cached AccessFile in place, so the returned object holds only
-            // the requested object types.
+            // the requested object types. The entry is marked unloaded, so a later request reads
+            // all of its object types from the data file again.
+            fileCache.IsLoaded = false;
             return fileCache;
         }
 

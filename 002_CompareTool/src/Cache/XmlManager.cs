@@ -110,7 +110,8 @@ namespace CompareTool.Cache
 
             var xmlReaderSettings = new XmlReaderSettings()
             {
-                Async = true
+                Async = true,
+                CloseInput = true
             };
 
             var serializer = new DataContractSerializer(typeof(T), settings);

@@ -240,7 +240,7 @@ namespace CompareTool.Components
                     using (var TextBrush = new SolidBrush(Color.Black))
                     {
                         // Pass one is black, clipped to the part of the text outside the fill.
-                        Region region = new Region(textRect);
+                        using Region region = new Region(textRect);
                         region.Exclude(intersectRect);
                         graphics.SetClip(region, System.Drawing.Drawing2D.CombineMode.Replace);
                         graphics.DrawString(displayText, this.Font, TextBrush, textPos);
@@ -249,7 +249,7 @@ namespace CompareTool.Components
                     // Pass two is white, clipped to the part of the text over the fill.
                     using (var TextBrush = new SolidBrush(Color.White))
                     {
-                        Region region = new Region(intersectRect);
+                        using Region region = new Region(intersectRect);
                         graphics.SetClip(region, System.Drawing.Drawing2D.CombineMode.Replace);
                         graphics.DrawString(displayText, this.Font, TextBrush, textPos);
                         graphics.ResetClip();
@@ -291,7 +291,11 @@ namespace CompareTool.Components
         protected override void OnResize(EventArgs e)
         {
             Buffer?.Dispose();
-            Buffer = Context?.Allocate(CreateGraphics(), ClientRectangle);
+            using (Graphics graphics = CreateGraphics())
+            {
+                Buffer = Context?.Allocate(graphics, ClientRectangle);
+            }
+            base.OnResize(e);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)

@@ -157,7 +157,8 @@ public class AccessFile : IDisposable
                     InitializeAction: () =>
                     {
                         // 開いているフォームを全部閉じる
-                        var openedForms = app.Forms;
+                        // 閉じると一覧から外れるため、閉じる前の一覧の写しを回す
+                        var openedForms = app.Forms.Cast<Microsoft.Office.Interop.Access.Form>().ToList();
                         foreach (Microsoft.Office.Interop.Access.Form form in openedForms)
                         {
                             app.CloseForm(form.Name);
@@ -217,7 +218,7 @@ public class AccessFile : IDisposable
                     InitializeAction: () =>
                     {
                         // 開いているレポートを全部閉じる
-                        var openedRepoets = app.Reports;
+                        var openedRepoets = app.Reports.Cast<Microsoft.Office.Interop.Access.Report>().ToList();
                         foreach (Microsoft.Office.Interop.Access.Report report in openedRepoets)
                         {
                             app.CloseReport(report.Name);
@@ -502,14 +503,23 @@ public class AccessFile : IDisposable
         if (skipedObjects.Count > 0)
         {
             // The retry is sequential. A second failure to open aborts the whole analysis with
-            // ObjectNotOpenException instead of queuing the object again.
+            // ObjectNotOpenException instead of queuing the object again. A password-protected
+            // object is skipped again.
             foreach (string objName in skipedObjects)
             {
                 token.ThrowIfCancellationRequested();
 
-                if (!OpenObjectFunc(objName))
+                try
                 {
-                    throw new ObjectNotOpenException(fileNo, "", objName, "フォーム／レポートを開くことができませんでした。");
+                    if (!OpenObjectFunc(objName))
+                    {
+                        throw new ObjectNotOpenException(fileNo, "", objName, "フォーム／レポートを開くことができませんでした。");
+                    }
+                }
+                catch (SecurityException)
+                {
+                    // パスワードで保護されたオブジェクトは、無視して処理を続行する
+                    continue;
                 }
                 try
                 {
