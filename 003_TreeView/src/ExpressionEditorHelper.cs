@@ -284,9 +284,9 @@ internal class ColumnExpressionManager : IDisposable
             {
                 if (editor != null)
                 {
-                    // Once one editor reports a change, the short-circuit skips TrySetDataSource
-                    // on the remaining editors, so they keep their old source.
-                    flag = flag || editor.TrySetDataSource(treeView.Owner.DataSource);
+                    // Uses non-short-circuit |= so every editor gets the source, and the result is
+                    // true if any editor changed.
+                    flag |= editor.TrySetDataSource(treeView.Owner.DataSource);
                 }
             }
         }
@@ -303,9 +303,8 @@ internal class ColumnExpressionManager : IDisposable
                 ExpressionEditorProxy editor = Editors[i];
                 if (editor != null)
                 {
-                    // Same short-circuit as for the data source: editors after the first changed
-                    // one are not updated.
-                    flag = flag || editor.TrySetDataMember(treeView.GetColDataMember(i));
+                    // As for the data source, every editor gets the member of its level.
+                    flag |= editor.TrySetDataMember(treeView.GetColDataMember(i));
                 }
             }
         }
@@ -410,10 +409,9 @@ internal class ColumnExpressionManager : IDisposable
             if (index >= 0)
             {
                 newExpression = GetEditorAt(index)?.OpenExpressionEditor(name, mousePosition);
-                // A cancelled dialog can return null. That differs from a stored expression and
-                // gets written back, and it also reaches the editor when no editor exists at that
-                // index.
-                if (C1TreeColumn.ExpressionInfo.Expressions[index] != newExpression)
+                // A cancelled dialog, or no editor at that index, gives null, which keeps the
+                // stored expression.
+                if (newExpression != null && C1TreeColumn.ExpressionInfo.Expressions[index] != newExpression)
                 {
                     C1TreeColumn.ExpressionInfo.Expressions[index] = newExpression;
                     ApplyColumnExpressions(C1TreeColumn);
@@ -608,8 +606,8 @@ internal class ColumnExpressionManager : IDisposable
             string version = LastMatch(Assembly.GetExecutingAssembly().GetName().Name);
             foreach (VSLangProj.Reference item in vsProject.References)
             {
-                // The expected reference name has the version appended directly, while the
-                // assembly loaded below puts a dot before the version.
+                // The reference name, like the assembly loaded below, has the version (with its
+                // leading dot) appended directly.
                 if (item.Name == $"C1.Win.ExpressionEditor{version}")
                 {
                     return;
@@ -617,7 +615,7 @@ internal class ColumnExpressionManager : IDisposable
             }
             Type expressionEditorType = null;
             AssemblyEditorLoader licenseManager = null;
-            licenseManager = new AssemblyEditorLoader($"C1.Win.ExpressionEditor.{version}");
+            licenseManager = new AssemblyEditorLoader($"C1.Win.ExpressionEditor{version}");
             if (licenseManager != null)
             {
                 if (licenseManager.Types.ContainsKey("C1.Win.ExpressionEditor.C1ExpressionEditor"))

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
@@ -10,6 +11,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using C1.Framework;
+using C1.Win.ExpressionEditor;
 using C1.Win.TreeView;
 using C1.Win.TreeView.Design;
 using Xunit;
@@ -114,8 +116,12 @@ namespace CompareTool.Tests
                 return DialogResult.OK;
             };
             var list = tree.CheckImageList;
+            var changed = new List<int>();
+            ((IComponentChangeService)host.Designer.GetService(typeof(IComponentChangeService))).ComponentChanged += (s, e) => changed.Add(tree.CheckImageList.Images.Count);
             Assert.Same(list, host.Edit(tree, "CheckImageList"));
             Assert.Equal(new[] { "Unchecked", "Checked" }, tree.CheckImageList.Images.Keys.Cast<string>());
+            // The designer hears of the change once the images are in.
+            Assert.Equal(new[] { 2 }, changed);
 
             host.Dialog = f => { ((CheckImageListForm)f).DisplayImageList.Images.Clear(); return DialogResult.Cancel; };
             host.Edit(tree, "CheckImageList");
@@ -192,9 +198,28 @@ namespace CompareTool.Tests
                 Assert.True(presenter.PerformClick(new Point(up.Bounds.X + 1, up.Bounds.Y + 1)));
                 return DialogResult.OK;
             };
+            var changed = new List<string>();
+            ((IComponentChangeService)host.Designer.GetService(typeof(IComponentChangeService))).ComponentChanged += (s, e) => changed.Add(column.DisplayFieldName);
             Assert.Equal("Name", host.Edit(column, "DisplayFieldName", tree));
             Assert.Equal("Qty\\Name", column.DisplayFieldName);
+            Assert.Equal(new[] { "Qty\\Name" }, changed);
             Assert.Equal(new[] { "Edit DisplayFieldName of Col: committed" }, host.Transactions);
+        }
+
+        [Fact]
+        public void DisplayFieldNameFormListsTheColumnsOfABoundTable()
+        {
+            var table = new DataTable("Orders");
+            table.Columns.Add("Name");
+            table.Columns.Add("Qty", typeof(int));
+            var tree = new C1TreeView();
+            tree.BindingInfo.DataSource = table;
+            using (var form = new DisplayFieldNameForm(tree, ""))
+            {
+                var inner = All(form).OfType<C1TreeView>().Single();
+                Assert.True(inner.BeginEdit(inner.Nodes[0], 0));
+                Assert.Equal(new object[] { "Name", "Qty", C1TreeView.ToStringPlaceHolder, "" }, inner.Controls.OfType<ComboBox>().Single().Items.Cast<DictionaryEntry>().Select(d => d.Key));
+            }
         }
 
         [Fact]
@@ -249,8 +274,28 @@ namespace CompareTool.Tests
             Assert.Equal(new object[] { "a2", "b3" }, tree.Nodes.Select(n => n[1]));
             Assert.Equal("7", tree.Nodes[0].Nodes[0][1]);
 
+            // Cancelling the expression editor of one level keeps its expression.
+            total.ExpressionInfo.Mode = ExpressionMode.CellBuilder;
+            total.ExpressionInfo.TargetDataColumnIndex = 0;
+            Assert.Equal(new[] { "Edit expression of column Total" }, FormDriver.WhenModal(() => tree.TreeModel.VirtualNodesFormatting.EditColumnExpressions(total), f => f.Text));
+            Assert.Equal(new[] { "Name + Qty" }, total.ExpressionInfo.Expressions);
+            Assert.Equal("7", tree.Nodes[0].Nodes[0][1]);
+
+            var changes = 0;
+            total.ExpressionChanged += (s, e) => changes++;
+            total.ExpressionInfo.ExpandLastExpression = true;
+            Assert.Equal(1, changes);
+
             total.ExpressionInfo.Expressions = null;
             Assert.Equal(new object[] { "", "" }, tree.Nodes.Select(n => n[1]));
+
+            // A new data member and data source reach the editor of every level.
+            var editors = new[] { 0, 1 }.Select(i => (ExpressionEditorCollection)tree.TreeModel.VirtualNodesFormatting.GetEditorAt(i).EditorInstance).ToList();
+            tree.BindingInfo.DataMember = "Orders\\Parts";
+            Assert.Equal(new[] { "Orders", "Parts" }, editors.Select(e => e.DataMember));
+            var orders = new List<Order>();
+            tree.BindingInfo.DataSource = orders;
+            Assert.All(editors, e => Assert.Same(orders, e.DataSource));
         }
     }
 }

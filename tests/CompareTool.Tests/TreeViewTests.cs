@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -74,6 +75,32 @@ namespace CompareTool.Tests
             tree.Nodes.Clear();
             Assert.Equal(NotifyCollectionChangedAction.Reset, events.Single().Action);
             Assert.Null(a.ParentCollection.Parent.ParentCollection);
+        }
+
+        [Fact]
+        public void AddRangeAndTheIListIndexerMoveNodesIntoTheCollection()
+        {
+            var tree = Tree();
+            var a = tree.Nodes.Add("A");
+            var b = tree.Nodes.Add("B");
+            var a1 = a.Nodes.Add("A1");
+            a.Nodes.Add("A2");
+            b.Nodes.AddRange(a.Nodes);
+            Assert.Equal(new[] { "A1", "A2" }, Names(b.Nodes));
+            Assert.Empty(a.Nodes);
+            Assert.Same(b.Nodes, a1.ParentCollection);
+
+            var expanded = new List<object>();
+            tree.Expanded += (s, e) => expanded.Add(e.Node.GetValue());
+            ((IList)tree.Nodes)[0] = a1;
+            Assert.Equal(new[] { "A1", "B" }, Names(tree.Nodes));
+            Assert.Equal(new[] { "A2" }, Names(b.Nodes));
+            Assert.Equal(0, a1.Level);
+            Assert.Null(a.ParentCollection);
+            var c = new C1TreeNode("C");
+            ((IList)tree.Nodes)[1] = c;
+            c.Expanded = true;
+            Assert.Equal(new object[] { "C" }, expanded);
         }
 
         [Fact]
@@ -240,6 +267,10 @@ namespace CompareTool.Tests
             tree.Nodes.Add(added);
             added.SetValue("ignored in bound mode");
             Assert.Equal("kept", added.GetValue());
+
+            // An empty disabled field reads as enabled.
+            table.Rows.Add(5, null, "open", false, null);
+            Assert.True(tree.Nodes[2].Enabled);
         }
 
         [Fact]

@@ -391,6 +391,12 @@ namespace C1.Win.TreeView {
          set {
             if (_expandLastLevelExpression != value) {
                this._expandLastLevelExpression = value;
+               // As for AllowEdit: expressions are reapplied when some level is editable, and the
+               // changed event is raised in either case.
+               if (HasEditableLevel) {
+                  TreeModel?.ApplyExpressions();
+               }
+               this._column?.RiseExpressionsChanged(EventArgs.Empty);
             }
          }
       }
@@ -477,8 +483,8 @@ namespace C1.Win.TreeView {
       }
 
       /// <summary>
-      /// Goes through the setters, so clearing AllowEdit and Expressions can update the tree model
-      /// and raise the changed event for each of them.
+      /// Goes through the setters, so clearing AllowEdit, Expressions and ExpandLastExpression can
+      /// update the tree model and raise the changed event for each of them.
       /// </summary>
       internal void Reset() {
          this.AllowEdit = null;
@@ -917,7 +923,7 @@ namespace C1.Win.TreeView {
       public override bool Equals(object obj) {
          if (obj is HeaderStyle) {
             HeaderStyle comp = (HeaderStyle)obj;
-            return Font == comp.Font
+            return Equals(Font, comp.Font)
                && VerticalAlign == comp.VerticalAlign
                && WordWrap == comp.WordWrap
                && HorizontalAlign == comp.HorizontalAlign

@@ -1180,8 +1180,8 @@ namespace C1.Win.TreeView
                 var bindings = TreeModel.GetBindingDisabledField(Level);
                 object bDisabled = GetField(bindings, new Type[] { typeof(bool), typeof(bool?) });
                 // The bound field holds the inverse, "disabled". Null, from a missing member or an
-                // empty bool?, means enabled.
-                return bDisabled == null || ((bool)bDisabled) == false;
+                // empty bool?, and DBNull, from an empty DataRow column, mean enabled.
+                return bDisabled == null || bDisabled == DBNull.Value || ((bool)bDisabled) == false;
             }
             else
             {
@@ -1421,6 +1421,9 @@ namespace C1.Win.TreeView
         /// <param name="collection"></param>
         public void AddRange(IEnumerable<C1TreeNode> collection)
         {
+            // Taken once before the nodes leave their collections, which may be the argument itself.
+            collection = collection.ToList();
+
             // remove from prev parents
             collection.Where(x => x.ParentCollection != null).ToList().ForEach(x => x.ParentCollection.Remove(x));
 
@@ -1703,12 +1706,22 @@ namespace C1.Win.TreeView
             set
             {
                 C1TreeNode oldnode = _nodes[index];
-                // Only CollectionChanged listeners hear of a replacement; the old node is
-                // detached.
+                C1TreeNode node = value as C1TreeNode;
+                // As in Insert, the new node first leaves its old collection and then takes the
+                // old node's place and this collection's tree model; the old node is detached. The
+                // tree hears of a removal and an insert, CollectionChanged listeners of a replacement.
                 if ((object)oldnode != value)
                 {
-                    _nodes[index] = value as C1TreeNode;
+                    node.ParentCollection?.Remove(node);
+                    index = _nodes.IndexOf(oldnode);
+                    _nodes[index] = node;
                     oldnode.OwnerCollection = null;
+                    node.OwnerCollection = this;
+                    if (TreeModel != null)
+                    {
+                        TreeModel.TriggerTreeChanged(new TreeNodeDragEventArgs { Node = oldnode, Scope = ExpressionScope.NodeRemove, TargetIndex = index, AnchorNode = Parent });
+                        TreeModel.TriggerTreeChanged(new TreeNodeDragEventArgs { Node = node, Scope = ExpressionScope.NodeInsert, SourceIndex = index });
+                    }
                     OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Replace, value, oldnode, index));
                 }
             }

@@ -39,10 +39,9 @@ namespace C1.Win.TreeView.Design
 
             // Invoke Transaction changing events...
             PropertyDescriptor member = TypeDescriptor.GetProperties(instance)["CheckImageList"];
-            // Both notifications name the CheckImageList property, so the designer records the
-            // edit inside the transaction opened in EditValue.
+            // Both notifications name the CheckImageList property and enclose the edit, so the
+            // designer records it inside the transaction opened in EditValue.
             changeService.OnComponentChanging(instance, member);
-            changeService.OnComponentChanged(instance, member, tree.CheckImageList, displayImageList);
 
             tree.BeginUpdate();
             // ImageSize is set before the images are added, so each copied image is stored at the
@@ -55,6 +54,7 @@ namespace C1.Win.TreeView.Design
                 tree.CheckImageList.Images.Add(key, displayImageList.Images[key]);
             }
             tree.EndUpdate();
+            changeService.OnComponentChanged(instance, member, tree.CheckImageList, displayImageList);
         }
 
         /// <summary>

@@ -34,11 +34,12 @@ namespace C1.Win.TreeView.Design
         {
             // Invoke Transaction changing events...
             PropertyDescriptor member = TypeDescriptor.GetProperties(column)["DisplayFieldName"];
-            // The notifications are raised with the old and new values before assignment, so the
-            // change is recorded in the open transaction.
+            // The notifications enclose the assignment, the second with the old and new values, so
+            // the change is recorded in the open transaction.
+            string oldDisplayFieldName = column.DisplayFieldName;
             changeService.OnComponentChanging(column, member);
-            changeService.OnComponentChanged(column, member, column.DisplayFieldName, newDisplayFieldName);
             column.DisplayFieldName = newDisplayFieldName;
+            changeService.OnComponentChanged(column, member, oldDisplayFieldName, newDisplayFieldName);
         }
 
         public override object EditValue(ITypeDescriptorContext context, 

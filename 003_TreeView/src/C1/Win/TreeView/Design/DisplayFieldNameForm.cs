@@ -172,10 +172,10 @@ namespace C1.Win.TreeView.Design
                 if (items_ is DataTable)
                 {
                     DataTable dt_ = (DataTable)items_;
-                    // A table not named after member is swapped for its DefaultView, so the
-                    // DataSet lookup below can find the member table in the same DataSet.
-                    if (dt_.TableName != member)
-                        items_ = dt_.DefaultView;
+                    // A table not named after member gives way to the member table of its
+                    // DataSet, when there is one; otherwise its own columns are listed.
+                    if (dt_.TableName != member && dt_.DataSet != null && dt_.DataSet.Tables.Contains(member))
+                        dt = dt_.DataSet.Tables[member];
                     else dt = dt_;
                 }
 
