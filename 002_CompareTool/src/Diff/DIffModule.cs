@@ -1,6 +1,5 @@
 using CompareTool.Model;
 using Microsoft.Vbe.Interop;
-using static CompareTool.GlobalVariable;
 
 namespace CompareTool.Diff
 {

@@ -1,4 +1,3 @@
-using CompareTool.Diff.DiffTreeNodes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

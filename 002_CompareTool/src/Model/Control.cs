@@ -1,12 +1,10 @@
 using CompareTool.Access;
 using CompareTool.Diff;
-using CompareTool.Diff.DiffTreeNodes;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.Serialization;
-using static CompareTool.Classes.FormattedDataWriter;
 using Xml = System.Xml.Linq;
 
 namespace CompareTool.Model

@@ -1,4 +1,3 @@
-using CompareTool.Diff.DiffTreeNodes;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;

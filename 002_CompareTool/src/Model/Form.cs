@@ -1,14 +1,11 @@
 using CompareTool.Access;
 using CompareTool.Diff;
-using CompareTool.Diff.DiffTreeNodes;
-using CompareTool.Diff.DiffTreeNodeTables;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Control = CompareTool.Model.Control;
-using static CompareTool.Classes.FormattedDataWriter;
 
 namespace CompareTool.Model
 {

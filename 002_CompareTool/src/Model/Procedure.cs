@@ -1,4 +1,3 @@
-using CompareTool.Diff.DiffTreeNodes;
 using Microsoft.Vbe.Interop;
 using System.Collections.Generic;
 using System.Linq;

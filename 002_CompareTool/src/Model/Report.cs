@@ -1,13 +1,10 @@
 using CompareTool.Access;
 using CompareTool.Diff;
-using CompareTool.Diff.DiffTreeNodes;
-using CompareTool.Diff.DiffTreeNodeTables;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using System.Threading;
-using static CompareTool.Classes.FormattedDataWriter;
 using Control = CompareTool.Model.Control;
 
 namespace CompareTool.Model
