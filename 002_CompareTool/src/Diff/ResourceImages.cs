@@ -33,8 +33,8 @@ namespace CompareTool.Diff
         private static readonly Lazy<Image> equalIcon = new Lazy<Image>(() => LoadImage("equal.png"));
         public static Image EqualIcon => equalIcon.Value;
 
-        private static readonly Lazy<Image> notEqaulIcon = new Lazy<Image>(() => LoadImage("notequal.png"));
-        public static Image NotEqualIcon => notEqaulIcon.Value;
+        private static readonly Lazy<Image> notEqualIcon = new Lazy<Image>(() => LoadImage("notequal.png"));
+        public static Image NotEqualIcon => notEqualIcon.Value;
 
         /// <summary>
         /// The "tree_icons." prefix stands for the subfolder the resource sits in, because embedded
@@ -127,12 +127,8 @@ namespace CompareTool.Diff
         private static readonly Lazy<Image> _ToggleButtonTreeIcon = new Lazy<Image>(() => LoadImage(@"tree_icons.ToggleButton.png"));
         public static Image ToggleButtonTreeIcon => _ToggleButtonTreeIcon.Value;
 
-        /// <summary>
-        /// The field name is spelled differently from the property, and both the field and the
-        /// property point to the Unknown.png resource.
-        /// </summary>
-        private static readonly Lazy<Image> _UnkownTreeIcon = new Lazy<Image>(() => LoadImage(@"tree_icons.Unknown.png"));
-        public static Image UnknownTreeIcon => _UnkownTreeIcon.Value;
+        private static readonly Lazy<Image> _UnknownTreeIcon = new Lazy<Image>(() => LoadImage(@"tree_icons.Unknown.png"));
+        public static Image UnknownTreeIcon => _UnknownTreeIcon.Value;
 
 
         private static readonly Lazy<Image> _TabPageTreeIcon = new Lazy<Image>(() => LoadImage(@"tree_icons.TabPage.png"));
