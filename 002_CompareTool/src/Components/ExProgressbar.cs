@@ -16,7 +16,7 @@ namespace CompareTool.Components
         private Color _barColor = Color.Blue;
         private Color _backgroundColor = Color.Gray;
         private readonly int MarqueeWidth = 100;
-        private int MmarqueePos = 0;
+        private int MarqueePos = 0;
         private Color _marqueeColor = Color.Red;
         private int _maxValue = 100;
 
@@ -263,7 +263,7 @@ namespace CompareTool.Components
                 {
                     // Position 0..99 maps from fully off the left edge to near the right. With
                     // width 713, position 0 gives -100 and position 99 gives 704.
-                    int marqueeX = (MmarqueePos * (rect.Width + MarqueeWidth) / 100) - MarqueeWidth;
+                    int marqueeX = (MarqueePos * (rect.Width + MarqueeWidth) / 100) - MarqueeWidth;
                     graphics.FillRectangle(brush, marqueeX, 0, MarqueeWidth, Height);
                 }
             }
@@ -279,7 +279,7 @@ namespace CompareTool.Components
         {
             if (this.Style == ProgressBarStyle.Marquee)
             {
-                MmarqueePos = (MmarqueePos + 1) % 100;
+                MarqueePos = (MarqueePos + 1) % 100;
                 Invalidate();
             }
         }
