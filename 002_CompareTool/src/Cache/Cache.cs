@@ -54,7 +54,7 @@ namespace CompareTool.Cache
         /// The folder is created if it is absent, so callers can always write into the returned
         /// path.
         /// </summary>
-        private static string GetChachePath()
+        private static string GetCachePath()
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), CacheFolderRootName);
             if (!Directory.Exists(dir))
@@ -66,7 +66,7 @@ namespace CompareTool.Cache
 
         public Cache(ComparisonTypeEnum comparisonType)
         {
-            CachePath = GetChachePath();
+            CachePath = GetCachePath();
             ComparisonType = comparisonType;
         }
 
@@ -119,7 +119,7 @@ namespace CompareTool.Cache
             // The temporary folder is still cleared.
             try
             {
-                Directory.Delete(GetChachePath(), true);
+                Directory.Delete(GetCachePath(), true);
             }
             catch (IOException)
             {

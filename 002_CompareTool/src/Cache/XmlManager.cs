@@ -27,9 +27,9 @@ namespace CompareTool.Cache
         /// <typeparam name="T"></typeparam>
         /// <param name="data"></param>
         /// <param name="tempZipFileName"></param>
-        /// <param name="encrptedFileName"></param>
+        /// <param name="encryptedFileName"></param>
         /// <returns></returns>
-        public static async Task SaveXmlFileAsync<T>(T data, string tempZipFileName, string encrptedFileName) where T : class
+        public static async Task SaveXmlFileAsync<T>(T data, string tempZipFileName, string encryptedFileName) where T : class
         {
             DataContractSerializer serializer = new DataContractSerializer(typeof(T),
                 new DataContractSerializerSettings()
@@ -38,7 +38,7 @@ namespace CompareTool.Cache
                 }
             );
 
-            XmlWriterSettings xws_des = new XmlWriterSettings
+            XmlWriterSettings xmlWriterSettings = new XmlWriterSettings
             {
                 Encoding = System.Text.Encoding.UTF8,
                 Indent = true,
@@ -60,13 +60,13 @@ namespace CompareTool.Cache
                     {
                         try
                         {
-                            using (XmlWriter sw = XmlWriter.Create(ms, xws_des))
+                            using (XmlWriter sw = XmlWriter.Create(ms, xmlWriterSettings))
                             {
                                 serializer.WriteObject(sw, data);
                                 await sw.FlushAsync();
                                 await ms.FlushAsync();
                                 ms.Position = 0;   // ZipにAddする前は必ずストリームの位置を先頭に戻す
-                                zip.Entries.Add(ms, System.IO.Path.GetFileName(encrptedFileName) + ".xml");
+                                zip.Entries.Add(ms, System.IO.Path.GetFileName(encryptedFileName) + ".xml");
 
                             }
                         }
@@ -81,7 +81,7 @@ namespace CompareTool.Cache
                 // 暗号化
                 var encryptedData = await Crypto.EncryptBytes_AesAsync(await FileUtil.ReadAllBytesAsync(tempZipFileName));
 
-                await FileUtil.WriteAllBytesAsync(encrptedFileName, encryptedData);
+                await FileUtil.WriteAllBytesAsync(encryptedFileName, encryptedData);
             }
             finally
             {
