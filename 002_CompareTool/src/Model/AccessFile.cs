@@ -218,8 +218,8 @@ public class AccessFile : IDisposable
                     InitializeAction: () =>
                     {
                         // 開いているレポートを全部閉じる
-                        var openedRepoets = app.Reports.Cast<Microsoft.Office.Interop.Access.Report>().ToList();
-                        foreach (Microsoft.Office.Interop.Access.Report report in openedRepoets)
+                        var openedReports = app.Reports.Cast<Microsoft.Office.Interop.Access.Report>().ToList();
+                        foreach (Microsoft.Office.Interop.Access.Report report in openedReports)
                         {
                             app.CloseReport(report.Name);
                         }
@@ -268,7 +268,7 @@ public class AccessFile : IDisposable
             if (Target.StandardModule || Target.ClassModule)
             {
                 // モジュール解析
-                var (standardModules, classModules) = AnalizeModules(fileNo, Target, app, moduleNames, progress, token);
+                var (standardModules, classModules) = AnalyzeModules(fileNo, Target, app, moduleNames, progress, token);
                 StandardModules = standardModules;
                 ClassModules = classModules;
             }
@@ -427,7 +427,7 @@ public class AccessFile : IDisposable
         CancellationToken token
         )
     {
-        ConcurrentBag<string> skipedObjects = new();
+        ConcurrentBag<string> skippedObjects = new();
 
         // モジュール解析
         ConcurrentBag<T> result = new();
@@ -472,13 +472,13 @@ public class AccessFile : IDisposable
                         {
                             // フォーム／レポートを開くことに失敗したオブジェクトは再度開く
                             // 理由は不明であるが、フォーム／レポートを開くことに失敗することがある
-                            skipedObjects.Add(objName);
+                            skippedObjects.Add(objName);
                         }
                     }
                     catch (SecurityException)
                     {
                         // パスワードで保護されたオブジェクトは、無視して処理を続行する
-                        skipedObjects.Add(objName);
+                        skippedObjects.Add(objName);
                         // 進捗状態はマルチスレッド実行のため、ここでは加算せず下で再度カウントする
                     }
                     catch (Exception e)
@@ -500,12 +500,12 @@ public class AccessFile : IDisposable
 
         // フォーム／レポートを開くことに失敗したオブジェクトは再度開く
         // 理由は不明であるが、フォーム／レポートを開くことに失敗することがある
-        if (skipedObjects.Count > 0)
+        if (skippedObjects.Count > 0)
         {
             // The retry is sequential. A second failure to open aborts the whole analysis with
             // ObjectNotOpenException instead of queuing the object again. A password-protected
             // object is skipped again.
-            foreach (string objName in skipedObjects)
+            foreach (string objName in skippedObjects)
             {
                 token.ThrowIfCancellationRequested();
 
@@ -547,7 +547,7 @@ public class AccessFile : IDisposable
         return [.. result];
     }
 
-    private (List<StandardModule>, List<ClassModule>) AnalizeModules(int fileNo, Target.Target target, Access.Application app, List<string> moduleNames, IProgress<ReportProgressValue> progress, CancellationToken token)
+    private (List<StandardModule>, List<ClassModule>) AnalyzeModules(int fileNo, Target.Target target, Access.Application app, List<string> moduleNames, IProgress<ReportProgressValue> progress, CancellationToken token)
     {
         ConcurrentBag<StandardModule> standardModules = new();
         ConcurrentBag<ClassModule> classModules = new();

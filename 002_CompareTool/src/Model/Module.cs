@@ -57,15 +57,15 @@ namespace CompareTool.Model
             // Every line of a procedure reports the same name and kind, so the set keeps one entry
             // per procedure. Name plus kind is the key, so a Property Get and a Property Let of
             // the same name stay separate.
-            var prodNames = new HashSet<(string procName, Vbe.vbext_ProcKind procType)>();
+            var procNames = new HashSet<(string procName, Vbe.vbext_ProcKind procType)>();
             for (var index = lineIndex; index <= module.CountOfLines; index++)
             {
                 token.ThrowIfCancellationRequested();
                 var procName = module.get_ProcOfLine(index, out var procType);
-                _ = prodNames.Add((procName, procType));
+                _ = procNames.Add((procName, procType));
             }
 
-            return prodNames;
+            return procNames;
         }
 
         public Procedure? GetProcedure(string procName, Vbe.vbext_ProcKind procType)
