@@ -134,9 +134,8 @@ namespace CompareTool.Cache
             {
                 replacedType = replacedType.Replace("[]", "__");
             }
-            var replacedNameSpace = type.Namespace;
             typeName = new XmlDictionaryString(XmlDictionary.Empty, replacedType, 0);
-            typeNamespace = new XmlDictionaryString(XmlDictionary.Empty, replacedNameSpace, 0);
+            typeNamespace = new XmlDictionaryString(XmlDictionary.Empty, type.Namespace, 0);
             return true;
         }
     }

@@ -140,8 +140,7 @@ namespace CompareTool.Cache
 
                         using (var or = XmlReader.Create(zip.Entries[0].OpenReader(), xmlReaderSettings))
                         {
-                            var r = (T)serializer.ReadObject(or);
-                            return r;
+                            return (T)serializer.ReadObject(or);
                         }
                     }
                 }

@@ -37,8 +37,7 @@ namespace CompareTool.Classes {
 		}
 
 		public static Size GetSizeByBaseDpi(this Form form, Size? size = null) {
-			var noHasValue = size == null;
-			var s = noHasValue ? form.Size : (Size)size;
+			var s = size == null ? form.Size : (Size)size;
 			return new Size(
 				s.Width * 144 / form.DeviceDpi,
 				s.Height * 144 / form.DeviceDpi
@@ -65,8 +64,7 @@ namespace CompareTool.Classes {
 				var checkBox = c as CheckBox;
 
 				var size = checkBox.ClientSize.Height * 3 / 4;
-				var h = size;
-				var bitmap = new Bitmap(checkBox.Image, new Size(size, h));
+				var bitmap = new Bitmap(checkBox.Image, new Size(size, size));
 				if (checkBox.Image != null) {
 					checkBox.Image.Dispose();
 				}
