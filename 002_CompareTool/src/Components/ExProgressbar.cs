@@ -174,7 +174,7 @@ namespace CompareTool.Components
                 {
                     // Divided as doubles, then truncated: 37 of 200 gives "18 %", not 0 from
                     // integer division.
-                    return string.Format("{0} %", (int)(((double)Value / (double)MaxValue) * 100));
+                    return string.Format("{0} %", (int)(((double)Value / MaxValue) * 100));
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace CompareTool.Components
             if (this.Style != ProgressBarStyle.Marquee)
             {
                 // Same ratio as ProgressText: 37 of 200 at a width of 713 gives 131 pixels.
-                int width = (int)((double)Value / (double)MaxValue * rect.Width);
+                int width = (int)((double)Value / MaxValue * rect.Width);
                 using (var barBrush = new SolidBrush(BarColor))
                 {
                     string displayText = this.ProgressText;

@@ -101,7 +101,7 @@ namespace CompareTool.Model
             // Type is not compared, so equal values of different runtime types depend on
             // IsEqualsObject. Passing a null dest throws.
             return string.Equals(this.Name, dest.Name)
-                && Equals((object)this.IsComObject, dest.IsComObject)
+                && Equals(this.IsComObject, dest.IsComObject)
                 && this.ValueEquals(this.Value, dest.Value);
         }
 
