@@ -1974,10 +1974,10 @@ namespace CompareTool
         /// <param name="accessFile">比較ソース</param>
         private void ModuleSaveAsTextFile(string outputPath, AccessFile accessFile)
         {
-            this.ModuleSaveAsTextFile2(Path.Combine(outputPath, "Forms"), accessFile.FormModules);
-            this.ModuleSaveAsTextFile2(Path.Combine(outputPath, "Reports"), accessFile.ReportModules);
-            this.ModuleSaveAsTextFile2(Path.Combine(outputPath, "StandardModules"), accessFile.StandardModules);
-            this.ModuleSaveAsTextFile2(Path.Combine(outputPath, "ClassModules"), accessFile.ClassModules);
+            this.SaveModulesAsTextFiles(Path.Combine(outputPath, "Forms"), accessFile.FormModules);
+            this.SaveModulesAsTextFiles(Path.Combine(outputPath, "Reports"), accessFile.ReportModules);
+            this.SaveModulesAsTextFiles(Path.Combine(outputPath, "StandardModules"), accessFile.StandardModules);
+            this.SaveModulesAsTextFiles(Path.Combine(outputPath, "ClassModules"), accessFile.ClassModules);
         }
 
         /// <summary>
@@ -1986,7 +1986,7 @@ namespace CompareTool
         /// <typeparam name="T">モジュールの型</typeparam>
         /// <param name="outputPath">保存先</param>
         /// <param name="modules">モジュールリスト</param>
-        private void ModuleSaveAsTextFile2<T>(string outputPath, List<T> modules)
+        private void SaveModulesAsTextFiles<T>(string outputPath, List<T> modules)
             where T : Module
         {
             foreach (var module in modules)
