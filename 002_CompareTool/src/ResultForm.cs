@@ -935,7 +935,7 @@ namespace CompareTool
                 return;
             }
 
-            var saveFileDiaolog = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = ".xlsx",
                 FileName = Settings.Default.PropertyExcelFileName,
@@ -943,19 +943,19 @@ namespace CompareTool
                 OverwritePrompt = true,
                 Title = "出力先を指定して下さい",
             };
-            if (saveFileDiaolog.ShowDialog() != DialogResult.OK)
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
 
             // The chosen path is saved before exporting, so it is remembered even if writing the
             // file then fails.
-            Settings.Default.PropertyExcelFileName = saveFileDiaolog.FileName;
+            Settings.Default.PropertyExcelFileName = saveFileDialog.FileName;
             Settings.Default.Save();
 
             // The Excel and CSV buttons share PropertySaveExcelFile, and only the file format
             // differs.
-            this.PropertySaveExcelFile(maxRowsCount, saveFileDiaolog.FileName, FileFormat.OpenXml);
+            this.PropertySaveExcelFile(maxRowsCount, saveFileDialog.FileName, FileFormat.OpenXml);
         }
 
         /// <summary>プロパティのExcel保存</summary>
@@ -1684,7 +1684,7 @@ namespace CompareTool
                 return;
             }
 
-            var saveFileDiaolog = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = ".csv",
                 FileName = Settings.Default.PropertyCSVFileName,
@@ -1692,15 +1692,15 @@ namespace CompareTool
                 OverwritePrompt = true,
                 Title = "出力先を指定して下さい",
             };
-            if (saveFileDiaolog.ShowDialog() != DialogResult.OK)
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
 
-            Settings.Default.PropertyCSVFileName = saveFileDiaolog.FileName;
+            Settings.Default.PropertyCSVFileName = saveFileDialog.FileName;
             Settings.Default.Save();
 
-            this.PropertySaveExcelFile(maxRowsCount, saveFileDiaolog.FileName, FileFormat.Csv);
+            this.PropertySaveExcelFile(maxRowsCount, saveFileDialog.FileName, FileFormat.Csv);
         }
 
         /// <summary>モジュールの保存 Excel</summary>
@@ -1716,7 +1716,7 @@ namespace CompareTool
                 return;
             }
 
-            var saveFileDiaolog = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = ".xlsx",
                 FileName = Settings.Default.ModuleExcelFileName,
@@ -1724,15 +1724,15 @@ namespace CompareTool
                 OverwritePrompt = true,
                 Title = "出力先を指定して下さい",
             };
-            if (saveFileDiaolog.ShowDialog() != DialogResult.OK)
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
 
-            Settings.Default.ModuleExcelFileName = saveFileDiaolog.FileName;
+            Settings.Default.ModuleExcelFileName = saveFileDialog.FileName;
             Settings.Default.Save();
 
-            this.ModuleSaveExcel(maxRowsCount, saveFileDiaolog.FileName, FileFormat.OpenXml);
+            this.ModuleSaveExcel(maxRowsCount, saveFileDialog.FileName, FileFormat.OpenXml);
         }
 
         /// <summary>モジュールのExcel保存</summary>
@@ -1848,7 +1848,7 @@ namespace CompareTool
                 return;
             }
 
-            var saveFileDiaolog = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = ".csv",
                 FileName = Settings.Default.ModuleCSVFileName,
@@ -1856,15 +1856,15 @@ namespace CompareTool
                 OverwritePrompt = true,
                 Title = "出力先を指定して下さい",
             };
-            if (saveFileDiaolog.ShowDialog() != DialogResult.OK)
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
 
-            Settings.Default.ModuleCSVFileName = saveFileDiaolog.FileName;
+            Settings.Default.ModuleCSVFileName = saveFileDialog.FileName;
             Settings.Default.Save();
 
-            this.ModuleSaveExcel(maxRowsCount, saveFileDiaolog.FileName, FileFormat.Csv);
+            this.ModuleSaveExcel(maxRowsCount, saveFileDialog.FileName, FileFormat.Csv);
         }
         #endregion
 
