@@ -847,7 +847,7 @@ namespace CompareTool
 
                 // The entry is added under the id before the increment, so the dictionary key and
                 // the row's VBAId stay equal. Dictionary.Add throws if an id is ever reused.
-                this.VBACodes.Add(vbaId, (DiffCode)module.Declaration);
+                this.VBACodes.Add(vbaId, module.Declaration);
                 dr["VBAId"] = vbaId++;
 
                 this.VBADataTable.Rows.Add(dr);
@@ -861,7 +861,7 @@ namespace CompareTool
                     dr["Value1"] = proc.Object1;
                     dr["Value2"] = proc.Object2;
 
-                    this.VBACodes.Add(vbaId, (DiffCode)proc);
+                    this.VBACodes.Add(vbaId, proc);
                     dr["VBAId"] = vbaId++;
 
                     this.VBADataTable.Rows.Add(dr);
