@@ -1338,8 +1338,7 @@ namespace CompareTool
                 // The key is marked handled so it is not processed further. This grid also has
                 // AutoClipboard on.
                 e.Handled = true;
-                CellRange cr = this.PropertyTreeGrid.Selection;
-                this.PropertyTreeCellCopy(cr);
+                this.PropertyTreeCellCopy(this.PropertyTreeGrid.Selection);
             }
         }
 
@@ -1351,8 +1350,7 @@ namespace CompareTool
             // コピー
             if (e.ClickedItem.Name == "TreeCopyMenuItem")
             {
-                CellRange cr = this.PropertyTreeGrid.Selection;
-                this.PropertyTreeCellCopy(cr);
+                this.PropertyTreeCellCopy(this.PropertyTreeGrid.Selection);
             }
         }
 
@@ -1393,8 +1391,7 @@ namespace CompareTool
             // コピー
             if (e.ClickedItem.Name == "CopyMenuItem")
             {
-                CellRange cr = this.PropertyGrid.Selection;
-                this.GridCellCopy(cr, this.PropertyGrid);
+                this.GridCellCopy(this.PropertyGrid.Selection, this.PropertyGrid);
             }
         }
 
@@ -1407,8 +1404,7 @@ namespace CompareTool
             if (e.Control && e.KeyCode == Keys.C)
             {
                 e.Handled = true;
-                CellRange cr = this.PropertyGrid.Selection;
-                this.GridCellCopy(cr, this.PropertyGrid);
+                this.GridCellCopy(this.PropertyGrid.Selection, this.PropertyGrid);
             }
         }
         #endregion
@@ -1564,8 +1560,7 @@ namespace CompareTool
             if (e.Control && e.KeyCode == Keys.C)
             {
                 e.Handled = true;
-                CellRange cr = this.ModuleTreeGrid.Selection;
-                this.ModuleTreeCellCopy(cr);
+                this.ModuleTreeCellCopy(this.ModuleTreeGrid.Selection);
             }
         }
 
@@ -1577,8 +1572,7 @@ namespace CompareTool
             // コピー
             if (e.ClickedItem.Name == "ModuleTreeCopyMenuItem")
             {
-                CellRange cr = this.ModuleTreeGrid.Selection;
-                this.ModuleTreeCellCopy(cr);
+                this.ModuleTreeCellCopy(this.ModuleTreeGrid.Selection);
             }
         }
         #endregion
