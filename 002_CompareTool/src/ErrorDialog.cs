@@ -43,7 +43,7 @@ namespace CompareTool
 
             // Exception must be set before the dialog loads. The log gets the full inner chain,
             // while the text box shows only the outer exception.
-            this.log.WriteLog(this.Exception, $"Internal Error", Logger.LogType.Error);
+            this.log.WriteLog(this.Exception, "Internal Error", Logger.LogType.Error);
             this.ErrorMessageTextBox.Text = this.Exception.Message + "\r\n(" + this.Exception.GetType().Name + ")\r\n" + "at " + this.Exception.StackTrace;
         }
     }

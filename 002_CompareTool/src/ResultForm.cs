@@ -1994,7 +1994,7 @@ namespace CompareTool
                 }
 
                 // 宣言部保存
-                File.WriteAllLines(Path.Combine(modulePath, $"_(宣言部).txt"), module.Declaration.Lines);
+                File.WriteAllLines(Path.Combine(modulePath, "_(宣言部).txt"), module.Declaration.Lines);
 
                 // プロシージャ、プロパティ保存
                 foreach (var proc in module.Procedures)
