@@ -154,8 +154,7 @@ namespace C1.Win.TreeView
                 }
                 // Bindings are looked up per level, so one column can show different fields at
                 // different depths.
-                var bindingsNode = TreeModel.Columns[index].GetBinding(Level);
-                string name = bindingsNode;
+                string name = TreeModel.Columns[index].GetBinding(Level);
                 PropertyInfo pi = _tag.GetType().GetProperty(name);
                 if (pi != null)
                 {
@@ -412,7 +411,6 @@ namespace C1.Win.TreeView
                 if (GetEnabled() != value)
                 {
                     SetEnabled(value);
-                    var result = value;
 
                     if (HasModel)
                     {
@@ -422,7 +420,7 @@ namespace C1.Win.TreeView
                     }
 
                     // Disabling also deselects the node, except during shift selection.
-                    if (!result)
+                    if (!value)
                     {
                         DisableField();
                     }
@@ -577,8 +575,7 @@ namespace C1.Win.TreeView
             // null value is editable only when the tree does not bind nodes.
             if (_tag != null)
             {
-                var bindingsNode = TreeModel.Columns[columnIndex].GetBinding(Level);
-                string name = bindingsNode;
+                string name = TreeModel.Columns[columnIndex].GetBinding(Level);
                 PropertyInfo pi = _tag.GetType().GetProperty(name);
                 if (pi != null)
                 {
@@ -638,8 +635,7 @@ namespace C1.Win.TreeView
         {
             if (!IsReadOnly(columnIndex) && _tag != null)
             {
-                var bindingsNode = TreeModel.Columns[columnIndex].GetBinding(Level);
-                string name = bindingsNode;
+                string name = TreeModel.Columns[columnIndex].GetBinding(Level);
 
                 PropertyInfo pi = _tag.GetType().GetProperty(name);
                 if (pi != null)
@@ -706,8 +702,7 @@ namespace C1.Win.TreeView
                 return this;
             }
 
-            var bindingsNode = TreeModel.Columns[columnIndex].GetBinding(Level);
-            string bindingName = bindingsNode;
+            string bindingName = TreeModel.Columns[columnIndex].GetBinding(Level);
             // A ToString placeholder binding or an empty display field name returns the whole
             // value.
             if (bindingName.Equals(C1TreeView.ToStringPlaceHolder) || string.IsNullOrEmpty(TreeModel.Columns[columnIndex].DisplayFieldName))
@@ -1710,7 +1705,7 @@ namespace C1.Win.TreeView
                 // As in Insert, the new node first leaves its old collection and then takes the
                 // old node's place and this collection's tree model; the old node is detached. The
                 // tree hears of a removal and an insert, CollectionChanged listeners of a replacement.
-                if ((object)oldnode != value)
+                if (oldnode != value)
                 {
                     node.ParentCollection?.Remove(node);
                     index = _nodes.IndexOf(oldnode);
