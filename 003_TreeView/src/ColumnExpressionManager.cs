@@ -217,11 +217,11 @@ internal class ColumnExpressionManager : IDisposable
         }
 
         var columns = treeView.Columns;
-        foreach (C1TreeColumn C1TreeColumn in columns)
+        foreach (C1TreeColumn column in columns)
         {
-            if (C1TreeColumn.HasExpression)
+            if (column.HasExpression)
             {
-                Evaluate(node, C1TreeColumn);
+                Evaluate(node, column);
             }
         }
     }
@@ -319,29 +319,29 @@ internal class ColumnExpressionManager : IDisposable
         }
 
         var columns = treeView.Columns;
-        foreach (C1TreeColumn C1TreeColumn in columns)
+        foreach (C1TreeColumn column in columns)
         {
-            if (C1TreeColumn.HasExpression)
+            if (column.HasExpression)
             {
-                ApplyColumnExpressions(C1TreeColumn);
+                ApplyColumnExpressions(column);
             }
         }
     }
 
-    public void ApplyColumnExpressions(C1TreeColumn C1TreeColumn)
+    public void ApplyColumnExpressions(C1TreeColumn column)
     {
         EnsureEditors();
         if (IsActive)
         {
-            string name = C1TreeColumn.Name;
+            string name = column.Name;
             if (IsValidName(name))
             {
-                string[] expressions = C1TreeColumn.ExpressionInfo.Expressions;
+                string[] expressions = column.ExpressionInfo.Expressions;
                 // An empty expression set removes the column's expressions and clears its cell
                 // values instead of updating the editors.
                 if (expressions == null || expressions.Length == 0)
                 {
-                    Remove(C1TreeColumn);
+                    Remove(column);
                     return;
                 }
 
@@ -356,13 +356,13 @@ internal class ColumnExpressionManager : IDisposable
                         // Levels beyond the last expression reuse the last one, so three editors
                         // with expressions ["a","b"] get "a", "b", "b".
                         string expression = ((i >= expressions.Length) ? expressions[expressions.Length - 1] : expressions[i]);
-                        editor.Update(C1TreeColumn.Name, expression);
+                        editor.Update(column.Name, expression);
                     }
                 }
 
                 if (Editors.Count > 0)
                 {
-                    Evaluate(C1TreeColumn);
+                    Evaluate(column);
                 }
             }
             else
@@ -387,35 +387,35 @@ internal class ColumnExpressionManager : IDisposable
             _expressionsForm.ThemeChanged(theme);
         }
     }
-    public void EditColumnExpressions(C1TreeColumn C1TreeColumn)
+    public void EditColumnExpressions(C1TreeColumn column)
     {
         if (!IsActive)
         {
             return;
         }
 
-        string name = C1TreeColumn.Name;
+        string name = column.Name;
         if (!IsValidName(name))
         {
             throw new ExpressionException(Strings.Errors.InvalidExpressionColumnName);
         }
         // Opens the dialogs at the current screen position of the mouse cursor.
         Point mousePosition = new Point((int)Cursor.Position.X,(int)Cursor.Position.Y);
-        ExpressionInfo ColumnExpressions = C1TreeColumn.ExpressionInfo;
-        if(ColumnExpressions.Mode == ExpressionMode.CellBuilder)
+        ExpressionInfo expressionInfo = column.ExpressionInfo;
+        if(expressionInfo.Mode == ExpressionMode.CellBuilder)
         {
             string newExpression;
-            int index = ColumnExpressions.TargetDataColumnIndex;
+            int index = expressionInfo.TargetDataColumnIndex;
             if (index >= 0)
             {
                 newExpression = GetEditorAt(index)?.OpenExpressionEditor(name, mousePosition);
                 // A cancelled dialog, or no editor at that index, gives null, which keeps the
                 // stored expression.
-                if (newExpression != null && C1TreeColumn.ExpressionInfo.Expressions[index] != newExpression)
+                if (newExpression != null && column.ExpressionInfo.Expressions[index] != newExpression)
                 {
-                    C1TreeColumn.ExpressionInfo.Expressions[index] = newExpression;
-                    ApplyColumnExpressions(C1TreeColumn);
-                    C1TreeColumn.OnExpressionChanged(EventArgs.Empty);
+                    column.ExpressionInfo.Expressions[index] = newExpression;
+                    ApplyColumnExpressions(column);
+                    column.OnExpressionChanged(EventArgs.Empty);
                 }  
             }
         }
@@ -423,11 +423,11 @@ internal class ColumnExpressionManager : IDisposable
         {
             if (_expressionsForm == null)
             {
-                _expressionsForm = new ExpressionsForm(treeView, C1TreeColumn.ExpressionInfo);
+                _expressionsForm = new ExpressionsForm(treeView, column.ExpressionInfo);
             }
             else
             {
-                _expressionsForm.ExpressionInfo = C1TreeColumn.ExpressionInfo;
+                _expressionsForm.ExpressionInfo = column.ExpressionInfo;
             }
 
             _expressionsForm.OpenLocation = mousePosition;
@@ -436,7 +436,7 @@ internal class ColumnExpressionManager : IDisposable
             {
                 // In this mode the new expressions are only stored; applying them is left to
                 // whatever reacts to the property assignment.
-                C1TreeColumn.ExpressionInfo.Expressions = _expressionsForm.Expressions;
+                column.ExpressionInfo.Expressions = _expressionsForm.Expressions;
             }
         }
     }
@@ -555,14 +555,14 @@ internal class ColumnExpressionManager : IDisposable
 
     private ExpressionEditorProxy CreateEditor(int dataColumn)
     {
-        ExpressionEditorProxy expression = new ExpressionEditorProxy(GetLicenseManager());
-        if (expression.IsAvailable)
+        ExpressionEditorProxy editor = new ExpressionEditorProxy(GetLicenseManager());
+        if (editor.IsAvailable)
         {
-            expression.TrySetDataSource(treeView.Owner.DataSource);
-            expression.TrySetDataMember(treeView.GetColDataMember(dataColumn));
+            editor.TrySetDataSource(treeView.Owner.DataSource);
+            editor.TrySetDataMember(treeView.GetColDataMember(dataColumn));
         }
 
-        return expression;
+        return editor;
     }
 
     private bool Remove(string name)
@@ -593,11 +593,11 @@ internal class ColumnExpressionManager : IDisposable
         return new Regex("\\.[0-9][0-9\\.]*").Matches(Text).Cast<Match>().Select(x => x.Value?.TrimEnd('.')).LastOrDefault() ?? string.Empty;            
     }
 
-    internal static void AddEditorReferenceToProject(IServiceProvider loaderData)
+    internal static void AddEditorReferenceToProject(IServiceProvider provider)
     {
         try
         {
-            EnvDTE.DTE service = (EnvDTE.DTE)loaderData.GetService(typeof(EnvDTE.DTE));
+            EnvDTE.DTE service = (EnvDTE.DTE)provider.GetService(typeof(EnvDTE.DTE));
             EnvDTE.Project containingProject = service?.ActiveDocument?.ProjectItem?.ContainingProject;
             if (containingProject == null) return;
 
