@@ -216,8 +216,7 @@ internal class ColumnExpressionManager : IDisposable
             return;
         }
 
-        var columns = treeView.Columns;
-        foreach (C1TreeColumn column in columns)
+        foreach (C1TreeColumn column in treeView.Columns)
         {
             if (column.HasExpression)
             {
@@ -250,8 +249,7 @@ internal class ColumnExpressionManager : IDisposable
     {
         if (IsActive)
         {
-            var cellNodes = treeView.CellNodes;
-            foreach (C1TreeNode node in cellNodes)
+            foreach (C1TreeNode node in treeView.CellNodes)
             {
                 // Cell values for the column are reset before the expression is dropped from the
                 // editors.
@@ -318,8 +316,7 @@ internal class ColumnExpressionManager : IDisposable
             return;
         }
 
-        var columns = treeView.Columns;
-        foreach (C1TreeColumn column in columns)
+        foreach (C1TreeColumn column in treeView.Columns)
         {
             if (column.HasExpression)
             {
@@ -400,7 +397,7 @@ internal class ColumnExpressionManager : IDisposable
             throw new ExpressionException(Strings.Errors.InvalidExpressionColumnName);
         }
         // Opens the dialogs at the current screen position of the mouse cursor.
-        Point mousePosition = new Point((int)Cursor.Position.X,(int)Cursor.Position.Y);
+        Point mousePosition = new Point(Cursor.Position.X,Cursor.Position.Y);
         ExpressionInfo expressionInfo = column.ExpressionInfo;
         if(expressionInfo.Mode == ExpressionMode.CellBuilder)
         {
@@ -447,7 +444,7 @@ internal class ColumnExpressionManager : IDisposable
             // Falls back to a new editor that is not added to Editors, so it is used for this
             // dialog only.
             var editor = GetEditorAt(dataColumn) ?? CreateEditor(dataColumn);
-            return editor?.OpenCustomExpressionEditor(columnName, expression, new Point((int)Cursor.Position.X, (int)Cursor.Position.Y));
+            return editor?.OpenCustomExpressionEditor(columnName, expression, new Point(Cursor.Position.X, Cursor.Position.Y));
         }
         // Returns an empty string when inactive but null when no editor is available, so callers
         // must handle both.
@@ -466,8 +463,7 @@ internal class ColumnExpressionManager : IDisposable
 
     private void Evaluate(C1TreeColumn column)
     {
-        var cellNodes = treeView.CellNodes;
-        foreach (C1TreeNode node in cellNodes)
+        foreach (C1TreeNode node in treeView.CellNodes)
         {
             Evaluate(node, column);
         }
@@ -547,8 +543,7 @@ internal class ColumnExpressionManager : IDisposable
         {
             for (int i = 0; i < count; i++)
             {
-                ExpressionEditorProxy expression = CreateEditor(Editors.Count);
-                Editors.Add(expression);
+                Editors.Add(CreateEditor(Editors.Count));
             }
         }
     }
