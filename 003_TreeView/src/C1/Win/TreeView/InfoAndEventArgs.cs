@@ -731,36 +731,36 @@ internal class TreeNodeDragEventArgs : EventArgs {
    }
 }
 internal class GradientBrushInfo {
-    private Color _headerSnapColor;
-    private Color _footerSnapColor;
+    private Color _startColor;
+    private Color _endColor;
     public GradientBrushInfo() {
         this.BBProvider = new C1.Framework.BackgroundBrushProvider();
     }
     public C1.Framework.BackgroundBrushProvider BBProvider { get; set; }
     public Color StartColor {
-        get { return _headerSnapColor; }
-        set { _headerSnapColor = value; }
+        get { return _startColor; }
+        set { _startColor = value; }
     }
     public Color EndColor {
-        get { return _footerSnapColor; }
-        set { _footerSnapColor = value; }
+        get { return _endColor; }
+        set { _endColor = value; }
     }
 }
 internal class GradientBrushInfoPair {
-    private GradientBrushInfo _leftPanel;
-    private GradientBrushInfo _rightPanel;
+    private GradientBrushInfo _primary;
+    private GradientBrushInfo _secondary;
     public GradientBrushInfoPair() {
         // Both halves are created up front, so Primary and Secondary are not null unless replaced.
         this.Primary = new GradientBrushInfo();
         this.Secondary = new GradientBrushInfo();
     }
     public GradientBrushInfo Primary {
-        get { return _leftPanel; }
-        set { _leftPanel = value; }
+        get { return _primary; }
+        set { _primary = value; }
     }
     public GradientBrushInfo Secondary {
-        get { return _rightPanel; }
-        set { _rightPanel = value; }
+        get { return _secondary; }
+        set { _secondary = value; }
     }
 }
 namespace C1.Win.TreeView {
