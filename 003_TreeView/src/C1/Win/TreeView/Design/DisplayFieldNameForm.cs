@@ -150,38 +150,38 @@ namespace C1.Win.TreeView.Design
         private IDictionary GetDataMap(string member, int level)
         {
             IDictionary items = new Dictionary<string, string>();
-            object items_ = _ownerTree.BindingInfo.DataSource;
+            object dataSource = _ownerTree.BindingInfo.DataSource;
 
-            if (items_ is BindingSource)
+            if (dataSource is BindingSource)
             {
                 // A BindingSource over a DataSet resolves to the table named by member; otherwise
                 // its inner data source is used.
-                BindingSource ds = (BindingSource)items_;
+                BindingSource ds = (BindingSource)dataSource;
                 if (ds.DataSource is DataSet)
-                    items_ = ((DataSet)ds.DataSource).Tables[member];
-                else items_ = ds.DataSource;
+                    dataSource = ((DataSet)ds.DataSource).Tables[member];
+                else dataSource = ds.DataSource;
             }
 
-            if (items_ is DataSet || items_ is DataTable || items_ is DataView)
+            if (dataSource is DataSet || dataSource is DataTable || dataSource is DataView)
             {
                 DataTable dt = null;
 
-                if (items_ is DataSet)
-                    dt = ((DataSet)items_).Tables[member];
+                if (dataSource is DataSet)
+                    dt = ((DataSet)dataSource).Tables[member];
 
-                if (items_ is DataTable)
+                if (dataSource is DataTable)
                 {
-                    DataTable dt_ = (DataTable)items_;
+                    DataTable table = (DataTable)dataSource;
                     // A table not named after member gives way to the member table of its
                     // DataSet, when there is one; otherwise its own columns are listed.
-                    if (dt_.TableName != member && dt_.DataSet != null && dt_.DataSet.Tables.Contains(member))
-                        dt = dt_.DataSet.Tables[member];
-                    else dt = dt_;
+                    if (table.TableName != member && table.DataSet != null && table.DataSet.Tables.Contains(member))
+                        dt = table.DataSet.Tables[member];
+                    else dt = table;
                 }
 
-                if (items_ is DataView)
+                if (dataSource is DataView)
                 {
-                    DataView dv = (DataView)items_;
+                    DataView dv = (DataView)dataSource;
                     if (dv.DataViewManager != null &&
                         dv.DataViewManager.DataSet != null &&
                         dv.DataViewManager.DataSet.Tables.Contains(member))
@@ -196,9 +196,9 @@ namespace C1.Win.TreeView.Design
                     }
                 }
             }
-            else if (items_ is IEnumerable)
+            else if (dataSource is IEnumerable)
             {
-                Type type = ((IEnumerable)items_).GetType();
+                Type type = ((IEnumerable)dataSource).GetType();
                 // Only generic enumerables yield fields; the element type is the first generic
                 // argument.
                 if (type.IsGenericType)
