@@ -198,7 +198,7 @@ namespace C1.Win.TreeView.Design
             }
             else if (dataSource is IEnumerable)
             {
-                Type type = ((IEnumerable)dataSource).GetType();
+                Type type = dataSource.GetType();
                 // Only generic enumerables yield fields; the element type is the first generic
                 // argument.
                 if (type.IsGenericType)
