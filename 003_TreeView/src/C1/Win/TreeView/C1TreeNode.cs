@@ -346,8 +346,8 @@ namespace C1.Win.TreeView
             {
                 // A disabled node ignores check changes, except while the tree is in shift
                 // selection.
-                bool inCheckOnClick = HasModel && TreeModel.IsInShiftSelection;
-                if (!Enabled && !inCheckOnClick)
+                bool inShiftSelection = HasModel && TreeModel.IsInShiftSelection;
+                if (!Enabled && !inShiftSelection)
                 {
                     return;
                 }
